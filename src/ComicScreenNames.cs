@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class comicScreenNames
+{
+  public const string currentscreen ="currentscreen" ;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum E_CAR_ENEMY_TYPE
+{
+	ECET_GREY_HUMAN = 0,
+	ECET_GREY_SYNTH,
+	ECET_BLACK_SYNTH,
+	ECET_BLACK_HUMAN,
+	ECET_COUNT
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public struct Objectives
+{
+	public int isAchieved;
+	public int CoinBonus;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum TMControlScheme
+{
+    Accelerometer = 0,
+    Touch    
+};

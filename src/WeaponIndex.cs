@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class WeaponIndex : MonoBehaviour {
+	public int setWeapon = 1;
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public enum eArmorType
+{
+	ARMOR_NONE 		= 0,
+	ARMOR_LIGHT,
+	ARMOR_MEDIUM,
+	ARMOR_HEAVY,
+	ARMOR_REGEN_HP,
+	ARMOR_REGEN_ARMOUR,
+	
+	MAX_ARMOR_TYPE,
+};

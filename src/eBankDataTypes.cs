@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum eBankDataTypes
+{
+	GOLD_BAR 		= 0,
+	COINS,
+	CONV_GOLD,
+};

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public enum eBankItemsIndex
+{
+	BANK_ITEM1 		= 0,
+	BANK_ITEM2,
+	BANK_ITEM3,
+	BANK_ITEM4,
+	BANK_ITEM5,	
+	BANK_ITEM31,
+	BANK_ITEM11,
+	BANK_ITEM12,
+	BANK_MAX_ITEM_COUNT,
+};

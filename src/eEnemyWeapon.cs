@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum eEnemyWeapon
+{
+	EW_VIPER 		= 0,
+	EW_DESERT_EAGLE,
+	EW_FALCON,
+	EW_KRISS,
+	EW_RHINO,
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum eFadeType
+{
+	FADE_IN = 0,
+	FADE_OUT
+};

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public enum eGameSound
+{
+	EnemyFire			= 0,
+	BerettaFire,
+	DesertEagleFire,
+	FalconFire,
+	G36Fire,
+	GatlingFire,
+	KrissFire,
+	MP7Fire,
+	RhinoFire,
+	SmawFire,
+	SpasFire,
+	ThunderboltFire,
+	ViperFire,
+	Pickup,
+	Hurt,
+	Hurt1,
+	Hurt2,
+	Hurt3,
+	Breathing,
+	WeaponSwitch,
+	Headshot,
+	LevelComplete,
+	BoosterSFX,
+	HealthSFX,
+	EnemyFire_SMG,
+	EnemyFire_Cohegan,
+}

@@ -1,0 +1,8 @@
+ 
+
+public enum eHelpScreen
+{
+	HELP_CONTROLS = 0,
+	HELP_RULES,
+	HELP_EQUIPMENTS
+}

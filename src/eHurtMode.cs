@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum eHurtMode
+{
+	none = 0,
+	hurt,
+	fall,
+	dead
+};

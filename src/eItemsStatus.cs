@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum eItemsStatus
+{
+	OWNED = 0,
+	EQUIPPED,
+	BUY,
+	REPAIR
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public enum eMissionObjectives
+{
+	OBJECTIVE1 = 0,
+	OBJECTIVE2,
+	OBJECTIVE3,
+	OBJECTIVE4,
+	OBJECTIVE5,
+	OBJECTIVE6,
+	MAX_OBJECTIVES
+}

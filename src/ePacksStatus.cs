@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum ePacksStatus
+{
+	OWNED = 0,
+	EQUIPPED,
+	BUY
+}

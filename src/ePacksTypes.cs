@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum ePacksTypes
+{
+	ITEMS = 0,
+	LEVEL,
+	WEAPONS,
+	MAX_PACKS_TYPES
+}

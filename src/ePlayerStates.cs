@@ -1,0 +1,7 @@
+public enum ePlayerStates
+{
+	PCS_NONE = 0,
+	PCS_COVER_CROUCH,
+	PCS_COVER_WALL_LEFT,
+	PCS_COVER_WALL_RIGHT
+}

@@ -1,0 +1,7 @@
+public enum eShotBodyPart
+{
+	HEAD_SHOT,
+	TORSO_SHOT,
+	LIMB_SHOT,
+	MAX_BODYPART_SHOT_COUNTS
+}

@@ -1,0 +1,6 @@
+public enum eSide
+{
+	SIDE_LEFT,
+	SIDE_RIGHT,
+	SIDE_FORWARD
+}

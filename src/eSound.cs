@@ -1,0 +1,12 @@
+public enum eSound
+{
+	ButtonClick,
+	PopUpDisplay,
+	PositiveSound,
+	NegativeSound,
+	WeaponBought,
+	WeaponEquiped,
+	MedkitButtonClick,
+	BoosterButtonClick,
+	ChairSound
+}

@@ -1,0 +1,6 @@
+public enum eStatus
+{
+	OWNED = 0,
+	EQUIPPED,
+	BUY
+}

@@ -1,0 +1,5 @@
+public enum eWeaponCategory
+{
+	PRIMARY,
+	SECONDARY
+}

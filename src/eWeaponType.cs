@@ -1,0 +1,11 @@
+public enum eWeaponType
+{
+	HAND_GUN = 0,
+	SMG,
+	ASSAULT_RIFLE,
+	SHOT_GUN,
+	LAUNCHER,
+	LIGHT_MACHINE_GUN,
+	SNIPER,
+	MAX_WEAPON_TYPES
+}

@@ -1,0 +1,6 @@
+internal enum e_AudioMode
+{
+    none,
+    low,
+    high
+}

@@ -1,0 +1,6 @@
+internal enum e_FadeMode
+{
+    none,
+    fadein,
+    fadeout
+}

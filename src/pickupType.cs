@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum pickupType {
+	none,
+	ammo,
+	weapon,
+	health,
+	coin
+}
