@@ -2,6 +2,8 @@ using System.Security.Cryptography;
 using System;
 public enum eInfoScreen
 {
+	INFO_ABOUT = 0,
+	INFO_CREDITS,
 	INFO_WEAPONS,
 	INFO_ITEMS,
 	INFO_VEHICLES,

@@ -1,34 +1,5 @@
 using UnityEngine;
 
-public enum eFollowerState
-{
-	FS_NONE,
-	FS_WALK,
-	FS_RUN,
-	FS_IDLE,
-	FS_CROUCH_MOVE,
-	FS_CROUCH_UP,
-	FS_CROUCH_DOWN,
-	
-	FS_COVER_LEFT,
-	FS_COVER_RIGHT,
-	FS_COVER_CROUCHED,
-	FS_COVER_WALK_OUT_LEFT,
-	FS_COVER_WALK_OUT_RIGHT,
-	FS_COVER_ROLL_OUT_LEFT,
-	FS_COVER_ROLL_OUT_RIGHT,
-	FS_COVER_ROLL_OUT_FORWARD,
-	FS_COVER_STANDING
-}
-
-public class RefererBase {
-	public GameObject m_current;
-	public RouteNode m_node;
-	public int m_index;
-	public GameObject m_lookAt;
-	public GameObject m_cover;
-}
-
 public class RouteFollowerBase : Route
 {	
 	public GameObject m_parent;

@@ -1,0 +1,19 @@
+// The start: plays the part of the Unity player for the game's scripts. For the scene it starts with and
+// each scene the game loads by name it creates the root objects the game's code finds by name (Scenes.cs),
+// runs the player loop frame by frame and prints the game's log.
+//   dotnet run --project player [frames]
+using System;
+using UnityEngine;
+
+static class Program
+{
+	static int Main(string[] args)
+	{
+		int frames = args.Length > 0 ? int.Parse(args[0]) : 100;
+		EngineLoop.SceneLoader = Scenes.Create;
+		EngineLoop.LoadScene(Scenes.Menu);
+		EngineLoop.Step(frames);
+		Console.WriteLine("-- " + Time.frameCount + " frames, scene " + Application.loadedLevelName + ", " + EngineLoop.Errors.Count + " errors");
+		return EngineLoop.Errors.Count == 0 ? 0 : 1;
+	}
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Globals
+{
+	public static bool DEBUG = true;
+	
+	// SDK and feature switches of the Android build
+	public static bool gFlurry = true;
+	public static bool gPlayPhone = true;
+	public static bool gPlayheaven = true;
+	public static bool gTapJoy = true;
+	public static bool gInappPurchase = true;
+	public static bool gIsGMGAvailable = true;
+	public static bool gIsGameCenterAvailable = true;
+	public static bool gIsfacebookAvailable = true;
+	public static bool gIsLocalizationSupported = true;
+	
+	public static bool isHDScreen = true;
+	
+	// menu settings, saved as "sound_volume", "music_volume", "mouse_sensitivity" and "AutoAimOn"
+	public static float gSoundVol = 0.5f;
+	public static float gMusicVol = 0.5f;
+	public static float gDefaultMouseSensitivity = 0.5f;
+	public static float gMouseSensitivity = gDefaultMouseSensitivity;
+	public static bool gIsAutoAimOn = true;
+	
+	// key -> text of the current language, from ConfigData/lang/<Languages>
+	public static Dictionary<string, string> gtxtRresources = new Dictionary<string, string>();
+	public static int gCurrentLanguage = 0;
+	
+	public static void DEBUG_LOG(object msg)
+	{
+		if(DEBUG)
+		{
+			Debug.Log(msg);
+		}
+	}
+	
+	public static void InitScreen()
+	{
+		isHDScreen = !ResolutionProcessor.resolution_suffix.Equals("480_320");
+	}
+	
+	// Fills gtxtRresources from the language's text: one "key,text" a line, '#' comments; English when
+	// the language has no text (or none was chosen yet).
+	public static void LoadTextResource(Languages lang)
+	{
+		TextAsset txt = Utility.LoadResource("ConfigData/lang/" + lang, LoadAssetBundles.abMenuPrefabs, typeof(TextAsset)) as TextAsset;
+		if(txt == null)
+		{
+			txt = Utility.LoadResource("ConfigData/lang/" + Languages.English, LoadAssetBundles.abMenuPrefabs, typeof(TextAsset)) as TextAsset;
+		}
+		gtxtRresources.Clear();
+		if(txt == null)
+		{
+			return;
+		}
+		foreach(string raw in txt.text.Split('\n'))
+		{
+			string line = raw.TrimEnd('\r');
+			int comma = line.IndexOf(',');
+			if(line.Length == 0 || line.StartsWith("#") || comma < 0)
+			{
+				continue;
+			}
+			gtxtRresources[line.Substring(0, comma)] = line.Substring(comma + 1).Replace("\\n", "\n");
+		}
+	}
+}

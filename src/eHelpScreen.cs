@@ -1,8 +1,0 @@
- 
-
-public enum eHelpScreen
-{
-	HELP_CONTROLS = 0,
-	HELP_RULES,
-	HELP_EQUIPMENTS
-}
