@@ -30,6 +30,12 @@ public static class Globals
 	public static Dictionary<string, string> gtxtRresources = new Dictionary<string, string>();
 	public static int gCurrentLanguage = 0;
 	
+	// number of story missions unlocked, saved as "TR_LVL_UNLOCK"
+	public static int gLevelsUnlocked = 1;
+	
+	// seconds the time attack mode starts with
+	public const float ARCADE_MODE_INITIAL_TIME = 60.0f;
+	
 	public static void DEBUG_LOG(object msg)
 	{
 		if(DEBUG)

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public class MissionData {
+	public const int NOT_COMPLETED = 0, COMPLETED = 1;
 
 	//**************** Variables Declarations ****************
 	//** for each weapon get accuracy rate and also target hit for various body parts

@@ -5,5 +5,6 @@ public enum ePacksTypes
 	ITEMS = 0,
 	LEVEL,
 	WEAPONS,
-	MAX_PACKS_TYPES
+	MAX_PACKS_TYPES,
+	CONSUMABLE = ITEMS
 }

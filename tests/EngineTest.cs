@@ -1,6 +1,7 @@
 // Each test starts on an empty scene, a fresh clock and saved data of its own.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +17,7 @@ public abstract class EngineTest
 		Screen.height = 640;
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "unity-game-tests-prefs.txt");
 		PlayerPrefs.DeleteAll();
+		ForgetSingletons();
 	}
 
 	// A fresh start of the game: what is saved is read again from the file.
@@ -23,5 +25,16 @@ public abstract class EngineTest
 	{
 		EngineLoop.Reset();
 		PlayerPrefs.Reload();
+		ForgetSingletons();
+	}
+
+	// The game's data singletons live as long as the process: a new start builds them again.
+	static void ForgetSingletons()
+	{
+		foreach(Type type in new[] { typeof(PlayerData), typeof(Weapon), typeof(Items), typeof(Bank), typeof(Packs), typeof(storyboardData) })
+		{
+			type.GetField("m_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		}
+		Globals.gLevelsUnlocked = 1;
 	}
 }

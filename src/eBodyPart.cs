@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum eBodyPart
+{
+	HEAD = 0,
+	BODY,
+	GROIN,
+	COUNT
+}
