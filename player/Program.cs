@@ -1,6 +1,7 @@
 // The start: plays the part of the Unity player for the game's scripts. For the scene it starts with and
 // each scene the game loads by name it creates the root objects the game's code finds by name (Scenes.cs),
-// runs the player loop frame by frame and prints the game's log.
+// runs the player loop frame by frame and prints the game's log. Then it reads typed taps from standard
+// input, one a line, as a person's finger (Taps.cs), and runs frames between them.
 //   dotnet run --project player [frames]
 using System;
 using UnityEngine;
@@ -13,6 +14,17 @@ static class Program
 		EngineLoop.SceneLoader = Scenes.Create;
 		EngineLoop.LoadScene(Scenes.Menu);
 		EngineLoop.Step(frames);
+		string line;
+		while((line = Console.ReadLine()) != null)
+		{
+			if(line.Trim().Length == 0 || line.StartsWith("#"))
+			{
+				continue;
+			}
+			Console.WriteLine("> " + line);
+			Taps.Do(line.Trim());
+			EngineLoop.Step(Taps.FramesBetweenTaps);
+		}
 		Console.WriteLine("-- " + Time.frameCount + " frames, scene " + Application.loadedLevelName + ", " + EngineLoop.Errors.Count + " errors");
 		return EngineLoop.Errors.Count == 0 ? 0 : 1;
 	}

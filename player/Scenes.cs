@@ -2,7 +2,7 @@
 // expects on it. Scenes themselves (geometry, art) are not written.
 using UnityEngine;
 
-static class Scenes
+public static class Scenes
 {
 	public const string Menu = "MenuSystem";
 
@@ -11,6 +11,10 @@ static class Scenes
 		switch(scene)
 		{
 		case Menu:
+			new GameObject("MainMenuCamera").AddComponent<Camera>();
+			new GameObject("music").AddComponent<MusicController>();
+			new GameObject("SoundManager").AddComponent<SoundManager>();
+			new GameObject("DVDLaunch").AddComponent<DVDLaunch>();
 			new GameObject("InitMenu").AddComponent<InitMenu>();
 			break;
 		default:

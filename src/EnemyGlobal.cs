@@ -3,7 +3,8 @@ using UnityEngine;
 public enum GameMode
 {
 	NORMAL_MODE = 0,
-	ARCADE_MODE
+	ARCADE_MODE,
+	STORY_MODE = NORMAL_MODE
 };
 
 public enum GUIAnchor

@@ -32,6 +32,23 @@ public static class Globals
 	
 	// number of story missions unlocked, saved as "TR_LVL_UNLOCK"
 	public static int gLevelsUnlocked = 1;
+	public const int gTotalLevels = 12;
+	// the story mission shown in the level selection
+	public static int gCurrentLevelNo = 0;
+	public static GameMode eGameMode = GameMode.NORMAL_MODE;
+	// open the menu on the level selection instead of the main menu
+	public static bool moveToLevelSectionScreen = false;
+	
+	// the scenes of the missions, by mission number; "Loading" loads gNextLeveltoLoad
+	public static string[] LevelNames = { "Mission1", "Mission2", "Mission3", "Mission4", "Mission5", "Mission6", "Mission7", "Mission8", "Mission9", "Mission10", "Mission11", "Mission12" };
+	public static string[] TimeTrialLevelNames = { "TimeAttack1" };
+	public static string gNextLeveltoLoad = string.Empty;
+	public static bool isStoryBoardEnable = false;
+	
+	// coins a gold bar changes into at the bank
+	public const int CONV_RATE = 100;
+	// the product being bought from the Android store
+	public static string AndriodpackName = string.Empty;
 	
 	// seconds the time attack mode starts with
 	public const float ARCADE_MODE_INITIAL_TIME = 60.0f;
@@ -42,6 +59,23 @@ public static class Globals
 		{
 			Debug.Log(msg);
 		}
+	}
+	
+	// the sensitivity as the settings slider shows it, 0..1
+	public static float GetMouseSensitivity()
+	{
+		return gMouseSensitivity;
+	}
+	
+	public static void SetMouseSensitivity(float sliderValue)
+	{
+		gMouseSensitivity = Mathf.Clamp01(sliderValue);
+	}
+	
+	public static void DeletePlayerPrefs()
+	{
+		PlayerPrefs.DeleteAll();
+		gLevelsUnlocked = 1;
 	}
 	
 	public static void InitScreen()

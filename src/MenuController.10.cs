@@ -548,6 +548,46 @@ public partial class MenuController : MonoBehaviour
 		ShowSettingsScreen();
 	}
 	
+	#region Loading
+	void InitLoading()
+	{
+		hLoadingscreen.gameObject.SetActiveRecursively(false);
+	}
+	
+	void ShowLoading()
+	{
+		hLoadingscreen.gameObject.SetActiveRecursively(true);
+	}
+	
+	void HideLoading()
+	{
+		hLoadingscreen.gameObject.SetActiveRecursively(false);
+	}
+	
+	private IEnumerator LoadingScreen(float delay)
+	{
+		loading.SetActiveRecursively(true);
+		yield return new WaitForSeconds(delay);
+		FadeInOut FIO = loading.GetComponentInChildren<FadeInOut>();
+		if(FIO != null)
+		{
+			FIO.FadeOut();
+		}
+		yield return new WaitForSeconds(delay);
+		loading.SetActiveRecursively(false);
+	}
+	#endregion
+	
+	// the time attack's ranks come from Game Center, for a signed-in player only
+	private void LoadArcadeModeLeaderBoards()
+	{
+		for(int i = 0; i < rankArray.Length; i++)
+		{
+			rankArray[i] = "--";
+		}
+		Globals.DEBUG_LOG("LoadArcadeModeLeaderBoards : signed in " + Social.localUser.authenticated);
+	}
+	
 	#region Menues Show and Hide Registery 
 	public void HideCurrentScreen()
 	{
@@ -755,6 +795,55 @@ public partial class MenuController : MonoBehaviour
 				aObj[2].gameObject.SetActiveRecursively(false);
 				aObj[1].gameObject.SetActiveRecursively(true);
 			break;
+		}
+	}
+	
+	void NotificationPopupOkClick(int index)
+	{
+		sm.PlaySound(eSound.PositiveSound);
+		InitNotificationMenu();
+		bInShowPopup = false;
+	}
+	
+	void NotificationPopupNoClick()
+	{
+		sm.PlaySound(eSound.NegativeSound);
+		InitNotificationMenu();
+		HideDVDNotificationPopUp();
+		bInShowPopup = false;
+	}
+	
+	// YES: on the DVD popup (100) the code is sent; in the settings the saved data is reset; in the
+	// store, short of money, the bank opens
+	void NotificationPopupYesClick(int index)
+	{
+		sm.PlaySound(eSound.PositiveSound);
+		InitNotificationMenu();
+		bInShowPopup = false;
+		if(index == 100)
+		{
+			HideDVDNotificationPopUp();
+			if(validateTextField(dvdTextField.Text))
+			{
+				hDVDLaunch.GetComponent<DVDLaunch>().SendCode(dvdTextField.Text);
+			}
+			else
+			{
+				string aMsg;
+				Globals.gtxtRresources.TryGetValue("dvd_wrong_code_msg",out aMsg);
+				ShowNotificationPopup(NotifyPopUp.NOTIFY_OK,aMsg);
+			}
+		}
+		else if(CurrentPopUp == "Settingsscreen")
+		{
+			Globals.DeletePlayerPrefs();
+			obj_playerData.LoadPlayerPrefData();
+			obj_weapon.LoadWeaponPrefData();
+			updateHUD();
+		}
+		else if(CurrentPopUp == "StorePopUp")
+		{
+			storeBtnPress(2);
 		}
 	}
 	

@@ -599,5 +599,107 @@ public partial class MenuController : MonoBehaviour
 			onTapFantancy1();
 		}
 	}
+	void ShowLevelSelcetionPopUp()
+	{
+		HideCurrentScreen();
+		hLevelSelcetionScreenName.gameObject.SetActiveRecursively(true);
+		CurrentPopUp = "LevelSelcetionscreen";
+		ShowLevelSelcetion_popup_left();
+		ShowHidebottomBar(true);
+		SetGlobleButtons();
+	}
+	void HideLevelSelcetionScreen()
+	{
+		hLevelSelcetionScreenName.gameObject.SetActiveRecursively(false);
+		CurrentPopUp = null;
+	}
+	// tab 1: the story missions, one on show at a time, with the arrows to the others
+	void InitLevelSelcetion_popup_left_tab1()
+	{
+		m_pLeftBtn = Utility.FindTransform(hlevelselction_popup_left, "left_bt", false).GetComponent<UIButton>();
+		m_pRightBtn = Utility.FindTransform(hlevelselction_popup_left, "right_bt", false).GetComponent<UIButton>();
+		GameObject[] levels = hLevelselection_tab1.GetComponentInChildren<UIScrollList>().sceneItems;
+		tLevelMedals = new Transform[levels.Length];
+		for(int i = 0; i < levels.Length; i++)
+		{
+			tLevelMedals[i] = Utility.FindTransform(levels[i].transform, "level_medal", false);
+		}
+		hLevelselection_tab1.gameObject.SetActiveRecursively(false);
+	}
+	void ShowLevelSelcetion_popup_left_tab1()
+	{
+		Currentleveltab = "Fantacy1";
+		hLevelselection_tab1.gameObject.SetActiveRecursively(true);
+		m_pLeftBtn.controlIsEnabled = true;
+		m_pRightBtn.controlIsEnabled = true;
+	}
+	void HideLevelSelcetion_popup_left_tab1()
+	{
+		hLevelselection_tab1.gameObject.SetActiveRecursively(false);
+	}
+	// each mission shows its best grade's medal, or its lock; the list scrolls to the mission on show
+	void UpdateLevelSection_popup_left_tab1()
+	{
+		MissionData[] missions = obj_playerData.m_FantasyData[0].m_MissionData;
+		for(int i = 0; i < tLevelMedals.Length; i++)
+		{
+			string medal = string.Empty;
+			Globals.gtxtRresources.TryGetValue(missions[i].GetGradeEarned().ToString(), out medal);
+			tLevelMedals[i].GetComponent<SpriteText>().Text = missions[i].GetGradeEarned() == eGrades.NONE ? string.Empty : medal;
+			Utility.FindTransform(tLevelMedals[i].parent, "level_lock", false).gameObject.SetActiveRecursively(i > (Globals.gLevelsUnlocked - 1));
+		}
+		hLevelselection_tab1.GetComponentInChildren<UIScrollList>().ScrollToItem(currentlyDisplayLevelIndex, 0.0f);
+	}
+	// tab 2: the time attack
+	void InitLevelSelcetion_popup_left_tab2()
+	{
+		hLevelselection_tab2.gameObject.SetActiveRecursively(false);
+	}
+	void ShowLevelSelcetion_popup_left_tab2()
+	{
+		Currentleveltab = "Fantacy2";
+		hLevelselection_tab2.gameObject.SetActiveRecursively(true);
+	}
+	void HideLevelSelcetion_popup_left_tab2()
+	{
+		hLevelselection_tab2.gameObject.SetActiveRecursively(false);
+	}
+	void UpdateLevelSection_popup_left_tab2()
+	{
+		UIScrollList timeAttackList = hLevelselection_tab2.GetComponentInChildren<UIScrollList>();
+		timeAttackList.sceneItems[0].GetComponentInChildren<UIRadioBtn>().Value = true;
+		timeAttackList.ScrollToItem(0, 0.0f);
+	}
+	// the arrows: the mission before or after the one on show
+	void onTapLevelLeft()
+	{
+		ShowLevel(currentlyDisplayLevelIndex - 1);
+	}
+	void onTapLevelRight()
+	{
+		ShowLevel(currentlyDisplayLevelIndex + 1);
+	}
+	void ShowLevel(int index)
+	{
+		sm.PlaySound(eSound.ButtonClick);
+		currentlyDisplayLevelIndex = Mathf.Clamp(index, 0, Globals.gTotalLevels - 1);
+		Globals.gCurrentLevelNo = currentlyDisplayLevelIndex;
+		UpdateLevelSection_popup_left_tab1();
+		InitObjective(currentlyDisplayLevelIndex);
+	}
+	// the mission chosen becomes the one to play
+	void SetLevelParameter()
+	{
+		if(Globals.eGameMode == GameMode.ARCADE_MODE)
+		{
+			obj_playerData.SetFantasyNo(1);
+			obj_playerData.SetMissionNo(0);
+		}
+		else
+		{
+			obj_playerData.SetFantasyNo(0);
+			obj_playerData.SetMissionNo(currentlyDisplayLevelIndex);
+		}
+	}
 	#endregion
 }

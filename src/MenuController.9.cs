@@ -296,6 +296,24 @@ public partial class MenuController : MonoBehaviour {
 		
 	}
 	
+	void InitEquipScreen(){
+		startBtnText = Utility.FindTransform(hStartMission_bt, "start_mission_button_text", false);
+		hEquipScreen.gameObject.SetActiveRecursively(false);
+	}
+	
+	// puts value where thisChild was, placed as it was
+	void EZGUIAttachToParent(EZScreenPlacement child, EZScreenPlacement parent, GameObject value, Transform thisChild){
+		child = value.GetComponent<EZScreenPlacement>();
+		parent = thisChild.gameObject.GetComponent<EZScreenPlacement>();
+		child.relativeTo.horizontal = parent.relativeTo.horizontal;
+		child.relativeTo.vertical = parent.relativeTo.vertical;
+		child.SetCamera();
+		child.screenPos = parent.screenPos;
+		child.relativeObject = parent.relativeObject;
+		value.transform.parent = parent.transform.parent;
+		Destroy(thisChild.gameObject);
+	}
+	
 	void HideEquipScreen(){
 		hEquipScreen.gameObject.SetActiveRecursively(false);
 		CurrentPopUp=null;

@@ -28,4 +28,12 @@ public static class ResolutionProcessor
 		bResProcessorInitiated = true;
 		Globals.DEBUG_LOG("Resolution " + Screen.width + "x" + Screen.height + " uses layout " + resolution_suffix);
 	}
+	
+	// moves a position measured on this screen to the same place on the layout's screen
+	public static void add_res_offset(ref float x, ref float y)
+	{
+		string[] size = resolution_suffix.Split('_');
+		x *= Convert.ToSingle(size[0]) / Mathf.Max(Screen.width, Screen.height);
+		y *= Convert.ToSingle(size[1]) / Mathf.Min(Screen.width, Screen.height);
+	}
 }

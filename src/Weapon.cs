@@ -23,6 +23,12 @@ public class Weapon
 	
 	private Weapon()
 	{
+		LoadWeaponPrefData();
+	}
+	
+	// Reads the catalogue and lays the saved state over it.
+	public void LoadWeaponPrefData()
+	{
 		m_Weapons = new WeaponData[(int)eWeapons.MAX_WEAPONS];
 		string[] arrConfigWeaponLines = (Utility.LoadResource("ConfigData/weapons.st", LoadAssetBundles.abMenuPrefabs) as TextAsset).text.Split(new char[] { '\n' });
 		foreach(string line in arrConfigWeaponLines)

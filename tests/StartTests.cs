@@ -7,7 +7,8 @@ public class StartTests : EngineTest
 	static void StartMenuScene()
 	{
 		ResolutionProcessor.bResProcessorInitiated = false;
-		new GameObject("InitMenu").AddComponent<InitMenu>();
+		EngineLoop.SceneLoader = Scenes.Create;
+		EngineLoop.LoadScene(Scenes.Menu);
 		EngineLoop.Step(2);
 	}
 

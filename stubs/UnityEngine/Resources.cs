@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Resources, TextAsset and AssetBundle. Resources.Load(path) finds, under the
 // Resources folder beside the program: "<path>.view", a prefab's view file, built into a prefab; or
-// "<path>.txt", a TextAsset. Anything else is missing art: a blank placeholder of the asked type.
+// "<path>.txt", a TextAsset. A folder's "_default.view" serves each prefab of that folder that has no view
+// of its own (prefabs that differ in art alone). Anything else is missing art: a blank placeholder.
 //
 // A view file has one line an object, in hierarchy order, the root first:
 //   path/of/object [options] : Component | Component(field=value, field=value)
@@ -51,8 +52,14 @@ namespace UnityEngine
 			Object found;
 			if (s_cache.TryGetValue(key, out found) && found != null) return found;
 			string file = Path.Combine(Root, path);
+			string folderView = Path.Combine(Path.GetDirectoryName(file), "_default.view");
 			if ((type == null || type == typeof(GameObject) || type == typeof(Object)) && File.Exists(file + ".view"))
 				found = BuildPrefab(path, File.ReadAllLines(file + ".view"));
+			else if ((type == null || type == typeof(GameObject)) && !File.Exists(file + ".txt") && File.Exists(folderView))
+			{
+				found = BuildPrefab(path, File.ReadAllLines(folderView));
+				found.name = Path.GetFileName(path);
+			}
 			else if ((type == null || type == typeof(TextAsset) || type == typeof(Object)) && File.Exists(file + ".txt"))
 				found = new TextAsset(File.ReadAllText(file + ".txt")) { name = Path.GetFileName(path) };
 			else found = Placeholder(path, type);
@@ -155,12 +162,15 @@ namespace UnityEngine
 			PropertyInfo prop = members[0] as PropertyInfo;
 			Type type = f != null ? f.FieldType : prop.PropertyType;
 			object v;
-			if (value.StartsWith("/") && (typeof(Object).IsAssignableFrom(type)))
+			if (value.StartsWith("/") && type.IsArray)
 			{
-				string p = value == "/" ? rootPath : rootPath + value;
-				GameObject target = byPath[p];
-				v = type == typeof(GameObject) ? (object)target : type == typeof(Transform) ? target.transform : target.GetComponent(type);
+				string[] paths = value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				Array arr = Array.CreateInstance(type.GetElementType(), paths.Length);
+				for (int i = 0; i < paths.Length; i++) arr.SetValue(Reference(paths[i], type.GetElementType(), byPath, rootPath), i);
+				v = arr;
 			}
+			else if (value.StartsWith("/") && (typeof(Object).IsAssignableFrom(type)))
+				v = Reference(value, type, byPath, rootPath);
 			else if (typeof(Object).IsAssignableFrom(type))
 			{
 				// an asset by resource path, "path:length" for a clip of that length
@@ -173,6 +183,12 @@ namespace UnityEngine
 			else v = Parse(value, type);
 			if (f != null) f.SetValue(c, v);
 			else prop.SetValue(c, v);
+		}
+
+		static object Reference(string value, Type type, Dictionary<string, GameObject> byPath, string rootPath)
+		{
+			GameObject target = byPath[value == "/" ? rootPath : rootPath + value];
+			return type == typeof(GameObject) ? (object)target : type == typeof(Transform) ? target.transform : target.GetComponent(type);
 		}
 
 		internal static object Parse(string value, Type type)

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+// PlayHaven's product ids (upper case, without "_and"), in the order of MenuController.purchase_names
+public enum eBankItemsIndexForPlayHaven
+{
+	DVD_BASIC_PACK_GOLD = 0,
+	DVD_BASIC_PACK_COINS,
+	DVD_ADVANCE_PACK_GOLD,
+	DVD_ADVANCE_PACK_COINS,
+	DVD_SUPER_PACK_GOLD,
+	DVD_SUPER_PACK_COINS,
+	VGP_DVD_SUPER_PACK1_COINS,
+	VGP_DVD_SUPER_PACK1_GOLD,
+	VGP_DVD_SUPER_PACK2_COINS,
+	VGP_DVD_SUPER_PACK2_GOLD,
+	VGP_DVD_ADVANCE_PACK_COINS,
+	VGP_DVD_ADVANCE_PACK_GOLD
+}

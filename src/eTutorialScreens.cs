@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public enum eTutorialScreens
+{
+	TUTORIAL_MAINMENU = 0
+}
