@@ -497,6 +497,15 @@ public partial class MenuController : MonoBehaviour
 			}
 		}
 	}
+	// PlayHaven's manager outlives the menu: a menu that goes stops listening to it
+	void OnDestroy()
+	{
+		if(Globals.gPlayheaven==true)
+		{
+			PlayHavenManager.instance.OnPurchasePresented -= HandlePlayHavenManagerinstanceOnPurchasePresented;
+			PlayHavenManager.instance.OnBadgeUpdate -= HandleOnBadgeUpdate;
+		}
+	}
 	void HandlePlayHavenManagerinstanceOnPurchasePresented (int requestId, PlayHaven.Purchase purchase)
 	{
 			Globals.DEBUG_LOG ("requestId :"+requestId);

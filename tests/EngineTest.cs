@@ -36,5 +36,8 @@ public abstract class EngineTest
 			type.GetField("m_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		}
 		Globals.gLevelsUnlocked = 1;
+		Globals.gCurrentLevelNo = 0;
+		Globals.gIsAutoAimOn = true;
+		Globals.eGameMode = GameMode.NORMAL_MODE;
 	}
 }

@@ -216,8 +216,8 @@ namespace UnityEngine
 		// Clears the whole scene and the clock, for the next test.
 		public static void Reset()
 		{
-			foreach (GameObject go in AllObjects()) go.m_destroyed = true;
-			foreach (GameObject go in AllObjects()) foreach (Component c in go.m_components) c.m_destroyed = true;
+			foreach (GameObject go in AllObjects())
+				if (go.transform.m_parent == null) DestroyNow(go);
 			s_objects.Clear();
 			s_destroyQueue.Clear();
 			s_pendingLevel = null;
