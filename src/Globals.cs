@@ -45,6 +45,90 @@ public static class Globals
 	public static string gNextLeveltoLoad = string.Empty;
 	public static bool isStoryBoardEnable = false;
 	
+	// the mission being played
+	public static bool gTutorialMode = false;
+	public static bool bIsMissionCompiled = false;
+	// seconds before the late set-up of the game's objects, after the level's init messages
+	public const float gInvokeTime = 0.5f;
+	
+	// the storyboard around a mission (the StoryBoard scene reads and writes these)
+	public static bool g_bIsSBOnEndEnabled = false;
+	public static string currentResumepoint = "-1";
+	public static bool isFirstResumepointReached = false;
+	public static bool isFirstResumepointAchived = false;
+	
+	// the time attack: the clock, its bonuses and its kill bonuses
+	public static float arcadeModeTimeRemaining = ARCADE_MODE_INITIAL_TIME;
+	public static float TOTAL_BONUS_TIME = 0.0f;
+	public static int showArcadeModeTimeBonus = -1;
+	public static int totalHeadShotCoins = 0;
+	public static int totalBodyShotCoins = 0;
+	public static int m_iCurrentMissionMaxContinuousHeadshots = 0;
+	public static bool m_bNewRecordHeadShotsPopupShown = false;
+	
+	// how an enemy of each eEnemyType fights from cover in the time attack
+	public class EnemyCoverConfig
+	{
+		public Vector2 m_coverTime = EnemyGlobal.gCoverTime;
+		public Vector2 m_coverOutTime = EnemyGlobal.gCoverOutTime;
+		public int m_bulletsPerBurst = EnemyGlobal.gBulletsPerBurst;
+		public int m_numberOfBursts = EnemyGlobal.gNumberOfBursts;
+		public Vector2 m_gapPerBurst = EnemyGlobal.gGapPerBurst;
+		public Vector2 m_bulletTimeGap = EnemyGlobal.gBulletTimeGap;
+	}
+	public static EnemyCoverConfig[] enemyKillBonus = NewEnemyCoverConfigs();
+	
+	// the time attack's waves: the enemy types of each and how long it lasts; the last five repeat
+	public class EnemyWave
+	{
+		public List<eEnemyType> enemyTypes = new List<eEnemyType>();
+		public float waveDuration;
+	}
+	public static EnemyWave[] waveEnemyTypeList = NewEnemyWaves();
+	
+	private static EnemyCoverConfig[] NewEnemyCoverConfigs()
+	{
+		EnemyCoverConfig[] configs = new EnemyCoverConfig[(int)eEnemyType.ENEMY_TYPE_COUNT];
+		for(int i = 0; i < configs.Length; i++)
+		{
+			configs[i] = new EnemyCoverConfig();
+			configs[i].m_bulletsPerBurst += i / 3;
+		}
+		return configs;
+	}
+	
+	private static EnemyWave[] NewEnemyWaves()
+	{
+		EnemyWave[] waves = new EnemyWave[34];
+		for(int i = 0; i < waves.Length; i++)
+		{
+			waves[i] = new EnemyWave();
+			waves[i].waveDuration = 20.0f + i / 2;
+			for(int j = 0; j <= i % 3; j++)
+			{
+				waves[i].enemyTypes.Add((eEnemyType)((i + j) % (int)eEnemyType.ENEMY_TYPE_COUNT));
+			}
+		}
+		return waves;
+	}
+	
+	// the medals' star levels, and those of the levels of a legacy medal screen (MedalController)
+	public const MAX_MEDAL_SCORE ONE_STAR_SCORE = MAX_MEDAL_SCORE.ONE_STAR_SCORE;
+	public const MAX_MEDAL_SCORE TWO_STAR_SCORE = MAX_MEDAL_SCORE.TWO_STAR_SCORE;
+	public const MAX_MEDAL_SCORE SREE_STAR_SCORE = MAX_MEDAL_SCORE.THREE_STAR_SCORE;
+	public static MAX_MEDAL_SCORE[] ground_mission_time = { MAX_MEDAL_SCORE.ONE_STAR_SCORE, MAX_MEDAL_SCORE.ONE_STAR_SCORE, MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE };
+	public static MAX_MEDAL_SCORE[] max_mission_time = { MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE };
+	public static int gCurrentFantasyLevelNumber = 1;
+	
+	// the car enemies' postures, by the names the car enemy states use
+	public static class Enemy
+	{
+		public static class EnemyType
+		{
+			public const CarEnemyAI.EnemyPosture STANDING = CarEnemyAI.EnemyPosture.ALWAYS_STAND;
+		}
+	}
+	
 	// coins a gold bar changes into at the bank
 	public const int CONV_RATE = 100;
 	// the product being bought from the Android store
@@ -52,6 +136,14 @@ public static class Globals
 	
 	// seconds the time attack mode starts with
 	public const float ARCADE_MODE_INITIAL_TIME = 60.0f;
+	
+	// star levels of a score (MedalController)
+	public enum MAX_MEDAL_SCORE
+	{
+		ONE_STAR_SCORE = 30,
+		TWO_STAR_SCORE = 65,
+		THREE_STAR_SCORE = 90
+	}
 	
 	public static void DEBUG_LOG(object msg)
 	{

@@ -3,5 +3,6 @@ using UnityEngine;
 public enum TMControlScheme
 {
     Accelerometer = 0,
-    Touch    
+    Touch,
+    TILT = Accelerometer    
 };

@@ -3,6 +3,16 @@ using UnityEngine;
 
 public static class Utility
 {
+	// the quality settings the game starts with
+	public class InitialConfig
+	{
+		public bool AntiAliasingEnabled = false;
+	}
+	public static InitialConfig initial_config = new InitialConfig();
+	
+	// medals won in each fantasy (MedalController)
+	public static int[] MedalCount = new int[(int)eFantasy.MAX_FANTASY];
+	
 	// Loads an asset by its resource path, from the bundle when there is one, else from Resources.
 	public static UnityEngine.Object LoadResource(string path, AssetBundle bundle)
 	{

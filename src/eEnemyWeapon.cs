@@ -7,4 +7,6 @@ public enum eEnemyWeapon
 	EW_FALCON,
 	EW_KRISS,
 	EW_RHINO,
+	EW_NONE = -1,
+	EW_DESERTEAGLE = EW_DESERT_EAGLE,
 }

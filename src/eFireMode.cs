@@ -10,4 +10,5 @@ public enum eFireMode
 	spray,
 	machine,
 	shock,
+	nothing = none,
 }

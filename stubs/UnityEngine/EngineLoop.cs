@@ -181,9 +181,9 @@ namespace UnityEngine
 
 		static void DestroyComponent(Component c, bool live)
 		{
-			if (c is MonoBehaviour mb && live)
+			if (c is MonoBehaviour mb)
 			{
-				if (mb.m_enabled) CallMessage(mb, "OnDisable", null);
+				if (live && mb.m_enabled) CallMessage(mb, "OnDisable", null);
 				if (mb.m_awoken) CallMessage(mb, "OnDestroy", null);
 				mb.m_coroutines.Clear();
 				mb.m_invokes.Clear();
