@@ -162,12 +162,16 @@ namespace UnityEngine
 			PropertyInfo prop = members[0] as PropertyInfo;
 			Type type = f != null ? f.FieldType : prop.PropertyType;
 			object v;
-			if (value.StartsWith("/") && type.IsArray)
+			Type element = type.IsArray ? type.GetElementType()
+				: type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+			if (element != null && typeof(Object).IsAssignableFrom(element))
 			{
+				// objects of the prefab by path, or assets by resource path, one after another
 				string[] paths = value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-				Array arr = Array.CreateInstance(type.GetElementType(), paths.Length);
-				for (int i = 0; i < paths.Length; i++) arr.SetValue(Reference(paths[i], type.GetElementType(), byPath, rootPath), i);
-				v = arr;
+				Array arr = Array.CreateInstance(element, paths.Length);
+				for (int i = 0; i < paths.Length; i++)
+					arr.SetValue(paths[i].StartsWith("/") ? Reference(paths[i], element, byPath, rootPath) : Resources.Load(paths[i], element), i);
+				v = type.IsArray ? arr : Activator.CreateInstance(type, arr);
 			}
 			else if (value.StartsWith("/") && (typeof(Object).IsAssignableFrom(type)))
 				v = Reference(value, type, byPath, rootPath);
