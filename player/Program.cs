@@ -2,7 +2,7 @@
 // each scene the game loads by name it creates the root objects the game's code finds by name (Scenes.cs),
 // runs the player loop frame by frame and prints the game's log. Then it reads typed taps from standard
 // input, one a line, as a person's finger (Taps.cs), and runs frames between them.
-//   dotnet run --project player [frames]
+//   dotnet run --project player [frames] [scene to start with]
 using System;
 using UnityEngine;
 
@@ -12,7 +12,7 @@ static class Program
 	{
 		int frames = args.Length > 0 ? int.Parse(args[0]) : 100;
 		EngineLoop.SceneLoader = Scenes.Create;
-		EngineLoop.LoadScene(Scenes.Menu);
+		EngineLoop.LoadScene(args.Length > 1 ? args[1] : Scenes.Menu);
 		EngineLoop.Step(frames);
 		string line;
 		while((line = Console.ReadLine()) != null)

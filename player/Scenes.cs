@@ -1,5 +1,7 @@
 // The scenes' root objects that the game's code finds by name, each with the game's component the code
-// expects on it. Scenes themselves (geometry, art) are not written.
+// expects on it. Scenes themselves (geometry, art) are not written: a level's objects come from the view
+// files Levels/Mission and Levels/GameMainScene, whose children become the scene's roots.
+using System;
 using UnityEngine;
 
 public static class Scenes
@@ -17,9 +19,36 @@ public static class Scenes
 			new GameObject("DVDLaunch").AddComponent<DVDLaunch>();
 			new GameObject("InitMenu").AddComponent<InitMenu>();
 			break;
+		case "Loading":
+			new GameObject("LevelLoader").AddComponent<LevelLoader>();
+			break;
+		case "StoryBoard":
+			new GameObject("StoryBoard").AddComponent<StoryBoard>();
+			break;
+		case "GameMainScene":
+			Unpack("Levels/GameMainScene");
+			break;
 		default:
-			Debug.LogWarning("The player has no scene " + scene);
+			if(Array.IndexOf(Globals.LevelNames, scene) >= 0 || Array.IndexOf(Globals.TimeTrialLevelNames, scene) >= 0)
+			{
+				Unpack("Levels/Mission");
+			}
+			else
+			{
+				Debug.LogWarning("The player has no scene " + scene);
+			}
 			break;
 		}
+	}
+
+	// the view's children become roots of the scene
+	static void Unpack(string view)
+	{
+		GameObject container = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(view));
+		foreach(Transform root in container.transform)
+		{
+			root.parent = null;
+		}
+		UnityEngine.Object.DestroyImmediate(container);
 	}
 }

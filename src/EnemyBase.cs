@@ -15,6 +15,8 @@ public class EnemyBase : MonoBehaviour
 	public string m_fireAnimation = "fire";
 	public string m_hurtAnimation = "hurt";
 	public string m_deathAnimation = "death";
+	// the enemies' colliders are on this layer; their own shots pass them
+	public int m_enemyLayer = 10;
 	
 	private Dictionary<eEnemyStates, EnemyState> m_states;
 	private eEnemyStates m_currentState = eEnemyStates.ES_COUNT;
@@ -174,7 +176,7 @@ public class EnemyBase : MonoBehaviour
 		direction.Normalize();
 		float length = (target - from).magnitude;
 		RaycastHit hit;
-		if(Physics.Raycast(from, direction, out hit, length * 2.0f) && hit.transform.IsChildOf(EnemyGlobal.gPlayer.transform))
+		if(Physics.Raycast(from, direction, out hit, length * 2.0f, ~(1 << m_enemyLayer)) && hit.transform.IsChildOf(EnemyGlobal.gPlayer.transform))
 		{
 			length = hit.distance;
 			EnemyGlobal.gPlayerDamage.OnHurt(m_damage, from, hit.transform.name, eDamageType.DT_BULLET, hit.point);

@@ -101,12 +101,8 @@ public class EnemyGlobal : MonoBehaviour
 	public const string gAnimRollCrouchedLeft = "roll_left";
 	public const string gAnimRollCrouchedRight = "roll_right";
 	
+	// the level's objects are all there once its scenes are loaded
 	void Awake()
-	{
-		instance = this;
-	}
-	
-	void FirstInit()
 	{
 		instance = this;
 		gPlayer = GameObject.Find("Player");

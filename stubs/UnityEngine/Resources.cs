@@ -6,7 +6,8 @@
 // A view file has one line an object, in hierarchy order, the root first:
 //   path/of/object [options] : Component | Component(field=value, field=value)
 // options: inactive, tag=T, layer=N, pos=x y z, scale=x y z. A value that starts with '/' names an object
-// of the prefab by its path below the root ('/' alone is the root), for fields that hold objects.
+// of the prefab by its path below the root ('/' alone is the root), for fields that hold objects; for an
+// array or list, several such paths (or assets' resource paths), or "#n" for n empty places.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -162,6 +163,14 @@ namespace UnityEngine
 			PropertyInfo prop = members[0] as PropertyInfo;
 			Type type = f != null ? f.FieldType : prop.PropertyType;
 			object v;
+			if (type.IsArray && value.StartsWith("#"))
+			{
+				// "#n": n empty places, as the inspector sizes an array
+				v = Array.CreateInstance(type.GetElementType(), int.Parse(value.Substring(1), CultureInfo.InvariantCulture));
+				if (f != null) f.SetValue(c, v);
+				else prop.SetValue(c, v);
+				return;
+			}
 			Type element = type.IsArray ? type.GetElementType()
 				: type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
 			if (element != null && typeof(Object).IsAssignableFrom(element))
