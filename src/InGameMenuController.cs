@@ -3060,6 +3060,7 @@ public class InGameMenuController : MonoBehaviour
 			m_CurrentMission.IncrementCoinEarnedInMissionByValue(totalbonus);	
 			
 			m_CurrentMission.m_TotalBonus = totalbonus;
+			m_GradesCheck.CheckForPlayerLevelUp();
 			
 			m_MissionObjectives.CheckAllObjsOnGameEnd();
 			if (m_PlayerData.TotalObjectivesCompleted() == 72 )  //To reach RANK 8
