@@ -101,9 +101,9 @@ public class SoundController : MonoBehaviour {
             m_audioChannelLow.Update();
             m_audioChannelHigh.Update();
 
-            if (m_audioChannelLow.m_audioSource.volume == 0f && m_audioMode == e_AudioMode.low) {
+            if (m_audioChannelLow.m_audioSource.volume == 0f && m_audioMode == e_AudioMode.high) {
                 m_audioChannelLow.m_audioSource.Stop();
-            } else if (m_audioChannelHigh.m_audioSource.volume == 0f && m_audioMode == e_AudioMode.high) {
+            } else if (m_audioChannelHigh.m_audioSource.volume == 0f && m_audioMode == e_AudioMode.low) {
                 m_audioChannelHigh.m_audioSource.Stop();
             }
         }
