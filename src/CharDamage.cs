@@ -19,14 +19,18 @@ public class CharDamage : MonoBehaviour
 	protected float m_healthReduction;
 	private bool m_dead = false;
 	
+	// the player wears the armour bought in the store
 	public virtual void Awake()
 	{
-		Armor armor = PlayerData.Instance.GetPlayerArmor();
-		m_armorType = armor.m_ArmorIndex;
-		m_armor = armor.m_TotalHealth;
-		m_maxArmor = armor.m_MaxHealth;
-		m_damageAbsorb = armor.m_DamageAbsorb;
-		m_healthReduction = armor.m_HealthReduction;
+		if(gameObject.tag == "Player")
+		{
+			Armor armor = PlayerData.Instance.GetPlayerArmor();
+			m_armorType = armor.m_ArmorIndex;
+			m_armor = armor.m_TotalHealth;
+			m_maxArmor = armor.m_MaxHealth;
+			m_damageAbsorb = armor.m_DamageAbsorb;
+			m_healthReduction = armor.m_HealthReduction;
+		}
 		m_health = GetMaxHealth();
 	}
 	
