@@ -12,6 +12,7 @@ public abstract class EngineTest
 	protected EngineTest()
 	{
 		EngineLoop.Reset();
+		UnityEngine.Random.seed = 0;
 		Debug.Echo = false;
 		Screen.width = 960;
 		Screen.height = 640;
