@@ -1,6 +1,7 @@
 // The scenes' root objects that the game's code finds by name, each with the game's component the code
 // expects on it. Scenes themselves (geometry, art) are not written: a level's objects come from the view
-// files Levels/Mission and Levels/GameMainScene, whose children become the scene's roots.
+// files Levels/Mission (Levels/TimeAttack for a time-attack level) and Levels/GameMainScene, whose children
+// become the scene's roots.
 using System;
 using UnityEngine;
 
@@ -29,9 +30,13 @@ public static class Scenes
 			Unpack("Levels/GameMainScene");
 			break;
 		default:
-			if(Array.IndexOf(Globals.LevelNames, scene) >= 0 || Array.IndexOf(Globals.TimeTrialLevelNames, scene) >= 0)
+			if(Array.IndexOf(Globals.LevelNames, scene) >= 0)
 			{
 				Unpack("Levels/Mission");
+			}
+			else if(Array.IndexOf(Globals.TimeTrialLevelNames, scene) >= 0)
+			{
+				Unpack("Levels/TimeAttack");
 			}
 			else
 			{

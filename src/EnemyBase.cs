@@ -12,6 +12,8 @@ public class EnemyBase : MonoBehaviour
 	public int m_damage = 5;
 	public float m_hurtTime = 0.4f;
 	public float m_deathTime = 1.5f;
+	// seconds a kill adds to the time-attack clock
+	public int m_arcadeTimeBonus = 5;
 	public string m_fireAnimation = "fire";
 	public string m_hurtAnimation = "hurt";
 	public string m_deathAnimation = "death";
@@ -140,6 +142,11 @@ public class EnemyBase : MonoBehaviour
 			mission.IncrementTargetBodyPartShotCount((int)eBodyPart.BODY);
 			mission.IncrementTargetBodyPartShotLocal((int)eBodyPart.BODY);
 			Globals.totalBodyShotCoins++;
+		}
+		if(Globals.eGameMode == GameMode.ARCADE_MODE)
+		{
+			Globals.TOTAL_BONUS_TIME += m_arcadeTimeBonus;
+			Globals.showArcadeModeTimeBonus = m_arcadeTimeBonus;
 		}
 		LeaveFight();
 	}

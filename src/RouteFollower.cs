@@ -242,6 +242,7 @@ public class RouteFollower : MonoBehaviour
 		EnemyGlobal.gPlayer.GetComponent<CharDamage>().SetHealth(EnemyGlobal.gPlayer.GetComponent<CharDamage>().GET_MAX_HEALTH());
 		Timer.ResetTimer();
 		Globals.arcadeModeTimeRemaining = Globals.ARCADE_MODE_INITIAL_TIME;
+		Globals.TOTAL_BONUS_TIME = 0;
 		
 		if( m_startRoute == null ) {
 			m_routeRefer.m_current = m_playerPaths.m_paths[0];

@@ -40,5 +40,6 @@ public abstract class EngineTest
 		Globals.gCurrentLevelNo = 0;
 		Globals.gIsAutoAimOn = true;
 		Globals.eGameMode = GameMode.NORMAL_MODE;
+		Globals.moveToLevelSectionScreen = false;
 	}
 }
