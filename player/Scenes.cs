@@ -1,13 +1,15 @@
 // The scenes' root objects that the game's code finds by name, each with the game's component the code
 // expects on it. Scenes themselves (geometry, art) are not written: a level's objects come from the view
-// files Levels/Mission (Levels/TimeAttack for a time-attack level) and Levels/GameMainScene, whose children
-// become the scene's roots.
+// files Levels/Mission (Levels/CarChase for a chase, Levels/TimeAttack for a time-attack level) and
+// Levels/GameMainScene, whose children become the scene's roots.
 using System;
 using UnityEngine;
 
 public static class Scenes
 {
 	public const string Menu = "MenuSystem";
+	// the chases among the missions (Highway_Chase, Night_Chase)
+	public static readonly string[] CarLevels = { "Mission3", "Mission7" };
 
 	public static void Create(string scene)
 	{
@@ -30,7 +32,11 @@ public static class Scenes
 			Unpack("Levels/GameMainScene");
 			break;
 		default:
-			if(Array.IndexOf(Globals.LevelNames, scene) >= 0)
+			if(Array.IndexOf(CarLevels, scene) >= 0)
+			{
+				Unpack("Levels/CarChase");
+			}
+			else if(Array.IndexOf(Globals.LevelNames, scene) >= 0)
 			{
 				Unpack("Levels/Mission");
 			}

@@ -243,6 +243,9 @@ public class RouteFollower : MonoBehaviour
 		Timer.ResetTimer();
 		Globals.arcadeModeTimeRemaining = Globals.ARCADE_MODE_INITIAL_TIME;
 		Globals.TOTAL_BONUS_TIME = 0;
+		Globals.bIsMissionCompiled = false;
+		Globals.totalHeadShotCoins = 0;
+		Globals.totalBodyShotCoins = 0;
 		
 		if( m_startRoute == null ) {
 			m_routeRefer.m_current = m_playerPaths.m_paths[0];

@@ -290,9 +290,9 @@ namespace UnityEngine
 		}
 
 		// ---- serialized fields (what Instantiate copies, what a new component starts with) ----
-		internal static void FillEmptyCollections(Component c)
+		internal static void FillEmptyCollections(object c)
 		{
-			for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+			for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsInitOnly || f.IsNotSerialized || f.GetValue(c) != null) continue;

@@ -5,10 +5,12 @@
 //
 // A view file has one line an object, in hierarchy order, the root first:
 //   path/of/object [options] : Component | Component(field=value, field=value)
-// options: inactive, tag=T, layer=N, pos=x y z, scale=x y z. A value that starts with '/' names an object
+// options: inactive, tag=T, layer=N, pos=x y z, rot=x y z (Euler angles), scale=x y z. A value that starts with '/' names an object
 // of the prefab by its path below the root ('/' alone is the root), for fields that hold objects; for an
-// array or list, several such paths (or assets' resource paths), or "#n" for n empty places.
+// array or list, several such paths (or assets' resource paths), or "#n" for n places; "list[i].field=value"
+// sets a field of an element of a list of plain serializable objects.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -117,6 +119,7 @@ namespace UnityEngine
 					else if (o.StartsWith("tag=")) go.tag = o.Substring(4);
 					else if (o.StartsWith("layer=")) go.layer = int.Parse(o.Substring(6), CultureInfo.InvariantCulture);
 					else if (o.StartsWith("pos=")) go.transform.m_localPosition = (Vector3)Parse(o.Substring(4), typeof(Vector3));
+					else if (o.StartsWith("rot=")) go.transform.m_localRotation = Quaternion.Euler((Vector3)Parse(o.Substring(4), typeof(Vector3)));
 					else if (o.StartsWith("scale=")) go.transform.m_localScale = (Vector3)Parse(o.Substring(6), typeof(Vector3));
 				}
 				foreach (string spec in comps.Split('|'))
@@ -149,8 +152,18 @@ namespace UnityEngine
 			return root;
 		}
 
-		static void SetMember(Component c, string name, string value, Dictionary<string, GameObject> byPath, string rootPath)
+		static void SetMember(object c, string name, string value, Dictionary<string, GameObject> byPath, string rootPath)
 		{
+			int bracket = name.IndexOf('[');
+			if (bracket > 0)
+			{
+				// "list[i].field": a field of one element of a list or array of plain serializable objects
+				int close = name.IndexOf(']');
+				IList items = (IList)c.GetType().GetField(name.Substring(0, bracket)).GetValue(c);
+				object item = items[int.Parse(name.Substring(bracket + 1, close - bracket - 1), CultureInfo.InvariantCulture)];
+				SetMember(item, name.Substring(close + 2), value, byPath, rootPath);
+				return;
+			}
 			MemberInfo[] members = c.GetType().GetMember(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
 			if (members.Length == 0)
 			{
@@ -163,16 +176,23 @@ namespace UnityEngine
 			PropertyInfo prop = members[0] as PropertyInfo;
 			Type type = f != null ? f.FieldType : prop.PropertyType;
 			object v;
-			if (type.IsArray && value.StartsWith("#"))
+			Type element = type.IsArray ? type.GetElementType()
+				: type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+			if (element != null && value.StartsWith("#"))
 			{
-				// "#n": n empty places, as the inspector sizes an array
-				v = Array.CreateInstance(type.GetElementType(), int.Parse(value.Substring(1), CultureInfo.InvariantCulture));
+				// "#n": n places, as the inspector sizes an array or list: empty, or new plain serializable objects
+				Array arr = Array.CreateInstance(element, int.Parse(value.Substring(1), CultureInfo.InvariantCulture));
+				for (int i = 0; i < arr.Length && !typeof(Object).IsAssignableFrom(element) && element.IsClass; i++)
+				{
+					object item = Activator.CreateInstance(element);
+					EngineLoop.FillEmptyCollections(item);
+					arr.SetValue(item, i);
+				}
+				v = type.IsArray ? arr : Activator.CreateInstance(type, arr);
 				if (f != null) f.SetValue(c, v);
 				else prop.SetValue(c, v);
 				return;
 			}
-			Type element = type.IsArray ? type.GetElementType()
-				: type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
 			if (element != null && typeof(Object).IsAssignableFrom(element))
 			{
 				// objects of the prefab by path, or assets by resource path, one after another
@@ -217,6 +237,13 @@ namespace UnityEngine
 				if (type == typeof(Vector2)) return new Vector2(n[0], n[1]);
 				if (type == typeof(Color)) return new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1f);
 				return new Vector3(n[0], n[1], n.Length > 2 ? n[2] : 0f);
+			}
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				IList list = (IList)Activator.CreateInstance(type);
+				foreach (string item in value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+					list.Add(Parse(item, type.GetGenericArguments()[0]));
+				return list;
 			}
 			return Convert.ChangeType(value, type, inv);
 		}
