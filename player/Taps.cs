@@ -3,7 +3,9 @@
 //                       argument) on the active script that has it, as a prefab button would
 //   type <text>         types into the active text field
 //   drag <name> <value> moves the active slider of that name to the value (0..1)
+//   hold <name> <frames> keeps a finger on the active button of that name for that many frames
 //   wait <frames>       lets frames pass
+//   show <name>         prints what the active text of that name says, as a person reads the screen
 using System;
 using System.Globalization;
 using System.Reflection;
@@ -30,6 +32,29 @@ public static class Taps
 				return;
 			}
 			Console.WriteLine("no text field on screen");
+			return;
+		case "show":
+			foreach(SpriteText text in UnityEngine.Object.FindObjectsOfType(typeof(SpriteText)))
+			{
+				if(text.name == argument)
+				{
+					Console.WriteLine(argument + ": " + text.Text);
+				}
+			}
+			return;
+		case "hold":
+			string[] hold = argument.Split(' ');
+			foreach(UIButton button in UnityEngine.Object.FindObjectsOfType(typeof(UIButton)))
+			{
+				if(button.name == hold[0])
+				{
+					button.SetControlState(UIButton.CONTROL_STATE.ACTIVE);
+					EngineLoop.Step(int.Parse(hold[1]));
+					button.SetControlState(UIButton.CONTROL_STATE.NORMAL);
+					return;
+				}
+			}
+			Console.WriteLine("no button " + hold[0] + " on screen");
 			return;
 		case "drag":
 			string[] slider = argument.Split(' ');

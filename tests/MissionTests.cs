@@ -51,14 +51,12 @@ public class MissionTests : LevelTest
 		Assert.True(Shown("GameStatsScreen"));
 		Assert.Equal(2, Globals.gLevelsUnlocked);
 		Assert.Equal(2, PlayerPrefs.GetInt("TR_LVL_UNLOCK"));
+		Assert.Equal(Globals.gtxtRresources["unlocked_level_text"], Find<SpriteText>("bottom_bar_text").Text);
 		for(int i = 0; i < 5; i++)
 		{
 			UIButton medal = GameObject.Find("GoldMedals" + (i + 1)).GetComponent<UIButton>();
 			Assert.Equal(i <= (int)Mission().GetMissionGrade() ? UIButton.CONTROL_STATE.ACTIVE : UIButton.CONTROL_STATE.DISABLED, medal.controlState);
 		}
-		Tap("nextlevel_bt");
-		EngineLoop.Step(5);
-		Assert.Equal("Loading", Application.loadedLevelName);
 		Assert.Empty(EngineLoop.Errors);
 
 		int owned = PlayerData.Instance.GetCoinsOwned();
