@@ -103,6 +103,7 @@ public class MissionTests : LevelTest
 		Assert.True(Shown("Hud"));
 		EngineLoop.RunSeconds(1f);
 		Assert.True(Timer.m_ElapsedTime > elapsed);
+		Assert.Equal("00 : " + ((int)Timer.m_ElapsedTime).ToString("00"), Find<SpriteText>("TimeTextPanel").Text);
 		Input.Set("k:Escape", true);
 		EngineLoop.Step(1);
 		Input.Set("k:Escape", false);
