@@ -26,6 +26,8 @@ public class WeaponTests : LevelTest
 		Assert.Equal(150, mp7.GetTotalBulletsLeft());
 		TracerManager tracers = Find<TracerManager>("TracerManager");
 		int freeTracers = tracers.m_tracerFree[(int)eTracerType.TT_PLAYER].Count;
+		VfxManager effects = Find<VfxManager>("VfxManager");
+		int freeShells = effects.m_vfxFree[(int)eVfxType.Vfx_Shell].Count;
 
 		RunUntil(() => mp7.isWeaponReady, 1f);
 		HoldFire(0.5f);
@@ -33,8 +35,10 @@ public class WeaponTests : LevelTest
 		Assert.InRange(fired, 4, 6);
 		Assert.Equal(fired, Mission().GetTotalBulletsFiredInMission());
 		Assert.True(tracers.m_tracerFree[(int)eTracerType.TT_PLAYER].Count < freeTracers);
+		Assert.True(effects.m_vfxFree[(int)eVfxType.Vfx_Shell].Count < freeShells);
 		EngineLoop.RunSeconds(2f);
 		Assert.Equal(freeTracers, tracers.m_tracerFree[(int)eTracerType.TT_PLAYER].Count);
+		Assert.Equal(freeShells, effects.m_vfxFree[(int)eVfxType.Vfx_Shell].Count);
 		Assert.Equal("" + (30 - fired) + "/150", Find<SpriteText>("AmmunoCnt").Text);
 
 		Tap("ReloadButton");
@@ -49,7 +53,13 @@ public class WeaponTests : LevelTest
 		Assert.Equal(0, mp7.GetBulletsLeft());
 		Assert.Equal(30 + fired, Mission().GetTotalBulletsFiredInMission());
 		EngineLoop.Step(2);
-		Assert.Equal("BerettaPrefabWeapon", Current().name);
+		WeaponBase beretta = Current();
+		Assert.Equal("BerettaPrefabWeapon", beretta.name);
+		RunUntil(() => beretta.isWeaponReady, 2f);
+		Tap("FireButton");
+		Assert.Equal(14, beretta.GetBulletsLeft());
+		HoldFire(0.5f);
+		Assert.Equal(14, beretta.GetBulletsLeft());
 		Assert.Empty(EngineLoop.Errors);
 	}
 
