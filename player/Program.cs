@@ -12,7 +12,9 @@ static class Program
 	{
 		int frames = args.Length > 0 ? int.Parse(args[0]) : 100;
 		EngineLoop.SceneLoader = Scenes.Create;
-		EngineLoop.LoadScene(args.Length > 1 ? args[1] : Scenes.Menu);
+		string scene = args.Length > 1 ? args[1] : Scenes.Menu;
+		Scenes.SelectLevel(scene);
+		EngineLoop.LoadScene(scene);
 		EngineLoop.Step(frames);
 		string line;
 		while((line = Console.ReadLine()) != null)

@@ -52,6 +52,22 @@ public static class Scenes
 		}
 	}
 
+	// A level started by name gets what the menu's level selection sets for it (MenuController's
+	// SetLevelParameter): story mode and its mission number, or arcade mode for a time-attack level.
+	public static void SelectLevel(string scene)
+	{
+		int story = Array.IndexOf(Globals.LevelNames, scene);
+		int arcade = Array.IndexOf(Globals.TimeTrialLevelNames, scene);
+		if(story < 0 && arcade < 0)
+		{
+			return;
+		}
+		Globals.eGameMode = arcade >= 0 ? GameMode.ARCADE_MODE : GameMode.NORMAL_MODE;
+		Globals.gCurrentLevelNo = Math.Max(story, 0);
+		PlayerData.Instance.SetFantasyNo(arcade >= 0 ? 1 : 0);
+		PlayerData.Instance.SetMissionNo(arcade >= 0 ? arcade : story);
+	}
+
 	// the view's children become roots of the scene
 	static void Unpack(string view)
 	{

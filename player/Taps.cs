@@ -1,6 +1,8 @@
 // Typed input, one line a person's action:
-//   <name> [argument]   taps the active button of that name, or calls the handler of that name (with its
-//                       argument) on the active script that has it, as a prefab button would
+//   <name> [argument]   taps the active button of that name, or the active button that calls the handler of
+//                       that name (with the argument as its methodIndex), as a finger can
+//   swipe <dx> <dy> <frames>  a finger moving across the screen that many pixels a frame
+//   tilt <x> <y> <z>    holds the device so that Input.acceleration reads that
 //   type <text>         types into the active text field
 //   drag <name> <value> moves the active slider of that name to the value (0..1)
 //   hold <name> <frames> keeps a finger on the active button of that name for that many frames
@@ -8,7 +10,6 @@
 //   show <name>         prints what the active text of that name says, as a person reads the screen
 using System;
 using System.Globalization;
-using System.Reflection;
 using UnityEngine;
 
 public static class Taps
@@ -56,6 +57,17 @@ public static class Taps
 			}
 			Console.WriteLine("no button " + hold[0] + " on screen");
 			return;
+		case "swipe":
+			string[] swipe = argument.Split(' ');
+			Input.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2(Screen.width / 2, Screen.height / 2), deltaTime = Time.deltaTime,
+				deltaPosition = new Vector2(float.Parse(swipe[0], CultureInfo.InvariantCulture), float.Parse(swipe[1], CultureInfo.InvariantCulture)) } };
+			EngineLoop.Step(int.Parse(swipe[2]));
+			Input.touches = new Touch[0];
+			return;
+		case "tilt":
+			string[] tilt = argument.Split(' ');
+			Input.acceleration = new Vector3(float.Parse(tilt[0], CultureInfo.InvariantCulture), float.Parse(tilt[1], CultureInfo.InvariantCulture), float.Parse(tilt[2], CultureInfo.InvariantCulture));
+			return;
 		case "drag":
 			string[] slider = argument.Split(' ');
 			foreach(UISlider bar in UnityEngine.Object.FindObjectsOfType(typeof(UISlider)))
@@ -76,26 +88,17 @@ public static class Taps
 				return;
 			}
 		}
-		foreach(MonoBehaviour script in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)))
+		// the handler form: a control on screen that calls this handler, with this argument as its index
+		int index;
+		bool indexed = int.TryParse(argument, out index);
+		foreach(AutoSpriteControlBase control in UnityEngine.Object.FindObjectsOfType(typeof(AutoSpriteControlBase)))
 		{
-			MethodInfo handler = script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if(handler == null || !script.enabled)
+			if(control.methodToInvoke == name && control.scriptWithMethodToInvoke != null && control.scriptWithMethodToInvoke.enabled
+				&& (argument == null || (indexed && control.methodIndex == index)) && control.Tap())
 			{
-				continue;
+				return;
 			}
-			ParameterInfo[] parameters = handler.GetParameters();
-			object[] values = parameters.Length == 0 ? new object[0]
-				: new[] { Convert.ChangeType(argument ?? "0", parameters[0].ParameterType, CultureInfo.InvariantCulture) };
-			try
-			{
-				handler.Invoke(script, values);
-			}
-			catch(TargetInvocationException e)
-			{
-				Debug.LogException(e.InnerException);
-			}
-			return;
 		}
-		Console.WriteLine("nothing on screen answers " + name);
+		Console.WriteLine("nothing on screen answers " + line);
 	}
 }

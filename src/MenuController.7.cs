@@ -250,10 +250,13 @@ public partial class MenuController : MonoBehaviour {
 	}
 	
 	private void OnTapStoreItemsRepair( int index ) {
-		sm.PlaySound( eSound.ButtonClick );
+		// a repair is paid as that armour is bought, at the cost its row shows, and makes it whole again
+		OnTapStoreItemsBuy( index );
 		
 		ItemsData item_data = obj_items.m_ItemsData[index];
-		item_data.SetItemStatus( eItemsStatus.EQUIPPED );	
+		if( item_data.GetItemStatus() != eItemsStatus.REPAIR ) {
+			item_data.SetItemStatus( eItemsStatus.EQUIPPED );	
+		}
 		
 		CurrentStoretab = "Storeitem";
 		sortBy( -1, string.Empty );

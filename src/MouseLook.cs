@@ -55,6 +55,10 @@ public class MouseLook : MonoBehaviour
 		}
 		m_offset += delta * sensitivity * Globals.gMouseSensitivity;
 		TiltMeter tilt = GetComponent<TiltMeter>();
+		if(tilt == null && transform.parent != null)
+		{
+			tilt = transform.parent.GetComponent<TiltMeter>();
+		}
 		float tiltAngle = 0.0f;
 		if(tilt != null && tilt.ControlScheme == TMControlScheme.TILT)
 		{

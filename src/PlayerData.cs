@@ -122,8 +122,9 @@ public class PlayerData
 		LoadPlayerPrefData();
 	}
 	public void LoadPlayerArmorData() {
-		m_PlayerArmor = Items.Instance.m_ArmorData[PlayerPrefs.GetInt("PD_ArmorType")];
-		m_PlayerArmor.m_TotalHealth = PlayerPrefs.GetFloat("PD_ArmorHealth", m_PlayerArmor.m_TotalHealth);
+		Armor armor = Items.Instance.m_ArmorData[PlayerPrefs.GetInt("PD_ArmorType")];
+		armor.m_TotalHealth = PlayerPrefs.GetFloat("PD_ArmorHealth", armor.m_TotalHealth);
+		SetPlayerArmor(armor);
 	}
 	
 	// ---------------- wallet ----------------
@@ -198,6 +199,13 @@ public class PlayerData
 	}
 	public void SetPlayerArmor(Armor armor) {
 		m_PlayerArmor = armor;
+		// the store's row of the armour worn offers its repair once it is worn down
+		foreach(ItemsData item in Items.Instance.m_ItemsData) {
+			if(item.GetItemType() == eItemsTypes.ARMOR) {
+				bool worn = item.GetArmour().m_ArmorIndex == armor.m_ArmorIndex && armor.m_TotalHealth < armor.m_MaxHealth;
+				item.SetItemStatus(worn ? eItemsStatus.REPAIR : eItemsStatus.BUY);
+			}
+		}
 	}
 	public void IncrementNoOfTimesArmorUsed() {
 		m_NoOfTimesArmorUsed++;

@@ -84,10 +84,9 @@ public class LevelTests : LevelTest
 		Input.SetAxis("Mouse X", 0f);
 		EngineLoop.Step(1);
 		Assert.Equal(start + 4.5f, Yaw("WeaponCameraRoot"), 1);
-		Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0f, -64f) } };
-		EngineLoop.Step(1);
-		Input.touches = new Touch[0];
-		Assert.Equal(4.5f, GameObject.Find("FallAnim").transform.localEulerAngles.x, 1);
+		Taps.Do("swipe 0 -64 1");
+		// the drag and the device's tilt, at most a fifth of a degree
+		Assert.InRange(GameObject.Find("FallAnim").transform.localEulerAngles.x, 4.5f, 4.7f);
 
 		GameObject.Find("RouteNode002").GetComponentInChildren<RouteLookAt>().m_lookAtMaxX = 20f;
 		Input.SetAxis("Mouse X", 5f);
@@ -95,15 +94,11 @@ public class LevelTests : LevelTest
 		Input.SetAxis("Mouse X", 0f);
 		Assert.Equal(start + 20f, Yaw("WeaponCameraRoot"), 1);
 
-		TiltMeter tilt = Find<TiltMeter>("WeaponCameraRoot");
-		tilt.ControlScheme = TMControlScheme.TILT;
-		tilt.AzimuthMin = -30f;
-		tilt.AzimuthMax = 30f;
 		Input.SetAxis("Mouse X", -5f);
 		EngineLoop.Step(1);
 		Input.SetAxis("Mouse X", 0f);
 		Assert.Equal(start - 60f, Yaw("WeaponCameraRoot"), 1);
-		Input.acceleration = new Vector3(0f, -0.5f, -0.8f);
+		Taps.Do("tilt 0 -0.5 -0.8");
 		EngineLoop.RunSeconds(1f);
 		Assert.NotEqual(start - 60f, Yaw("WeaponCameraRoot"), 1);
 		Assert.Empty(EngineLoop.Errors);

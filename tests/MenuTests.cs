@@ -112,15 +112,26 @@ public class MenuTests : EngineTest
 		Tap("no_bt");
 
 		player.SetGoldBarOwned(30);
+		Tap("store_cat_bt2");
 		Tap("OnTapStoreWeponeBuy " + (int)eWeapons.MP7_GOLD);
 		Assert.Equal(5, player.GetGoldBarOwned());
 		Assert.NotEqual(eStatus.BUY, Weapon.Instance.m_Weapons[(int)eWeapons.MP7_GOLD].GetWeaponStatus());
 
+		Tap("store_cat_bt3");
 		Tap("OnTapStoreWeponeOwned " + (int)eWeapons.DESERT_EAGLE);
 		Assert.Equal(eWeapons.DESERT_EAGLE, player.GetSecondaryWeapon());
 		Assert.Equal(eStatus.EQUIPPED, eagle.GetWeaponStatus());
 		Assert.Equal(eStatus.OWNED, Weapon.Instance.m_Weapons[(int)eWeapons.BERETTA].GetWeaponStatus());
 		Assert.Empty(EngineLoop.Errors);
+	}
+
+	// the armour worn down to that in a mission, then the store's armour rows as they show it
+	static void Wear(PlayerData player, float health)
+	{
+		Armor armor = player.GetPlayerArmor();
+		armor.m_TotalHealth = health;
+		player.SetPlayerArmor(armor);
+		Tap("store_cat_bt2");
 	}
 
 	[Fact]
@@ -130,16 +141,24 @@ public class MenuTests : EngineTest
 		PlayerData player = PlayerData.Instance;
 		Tap("store_bt");
 		Tap("item_bt");
+		Tap("store_cat_bt3");
 		Tap("OnTapStoreItemsBuy " + (int)eItemsIndex.ITEMS1);
+		Tap("store_cat_bt4");
 		Tap("OnTapStoreItemsBuy " + (int)eItemsIndex.ITEMS4);
+		Tap("store_cat_bt2");
 		Tap("OnTapStoreItemsBuy " + (int)eItemsIndex.ITEMS7);
 		Assert.Equal(2, player.GetNoOfMedKitsAvailiable());
 		Assert.Equal(2, player.GetNoOfAttackBoosterAvailiable());
 		Assert.Equal(eArmorType.ARMOR_LIGHT, player.GetPlayerArmor().m_ArmorIndex);
 		Assert.Equal(2500 - 200 - 300 - 600, player.GetCoinsOwned());
 		Tap("ok_bt");
+		// armour worn in a mission is repaired at its row's cost
+		Wear(player, 45.5f);
 		Tap("OnTapStoreItemsRepair " + (int)eItemsIndex.ITEMS7);
+		Assert.Equal(50f, player.GetPlayerArmor().m_TotalHealth);
+		Assert.Equal(2500 - 200 - 300 - 600 - 600, player.GetCoinsOwned());
 		Assert.Equal(eItemsStatus.EQUIPPED, Items.Instance.m_ItemsData[(int)eItemsIndex.ITEMS7].GetItemStatus());
+		Tap("ok_bt");
 
 		Tap("packs_bt");
 		Tap("OnTapStorePacksBuy " + (int)ePacksIndex.PACK1);
@@ -153,9 +172,15 @@ public class MenuTests : EngineTest
 		Assert.Equal(100, player.GetCoinsOwned());
 
 		Tap("item_bt");
-		Tap("OnTapStoreItemsBuy " + (int)eItemsIndex.ITEMS8);
+		Tap("store_cat_bt3");
+		Tap("OnTapStoreItemsBuy " + (int)eItemsIndex.ITEMS2);
 		Assert.True(PopupShows("not_enough_coins"));
-		Assert.Equal(eArmorType.ARMOR_LIGHT, player.GetPlayerArmor().m_ArmorIndex);
+		Assert.Equal(5, player.GetNoOfMedKitsAvailiable());
+		Tap("no_bt");
+		Wear(player, 20f);
+		Tap("OnTapStoreItemsRepair " + (int)eItemsIndex.ITEMS7);
+		Assert.True(PopupShows("not_enough_coins"));
+		Assert.Equal(20f, player.GetPlayerArmor().m_TotalHealth);
 		Assert.Empty(EngineLoop.Errors);
 	}
 }
@@ -195,6 +220,10 @@ public class MenuScreensTests : EngineTest
 		Tap("OnTapStoreBankBuy " + (int)eBankItemsIndex.BANK_ITEM3);
 		Assert.Equal("bank_item3_and", IABAndroid.purchasesAsked.Last());
 		Assert.False(Find("NotificationPopUp").gameObject.active);
+		Assert.Equal(10, PlayerData.Instance.GetGoldBarOwned());
+		// a typed line reaches only what a button on screen calls
+		Tap("purchaseSucceeded bank_item3_and");
+		Tap("OnTapStoreBankBuy 99");
 		Assert.Equal(10, PlayerData.Instance.GetGoldBarOwned());
 
 		IABAndroid.SucceedNextPurchase();
@@ -304,6 +333,7 @@ public class MenuScreensTests : EngineTest
 	{
 		StartMenu();
 		Tap("store_bt");
+		Tap("store_cat_bt2");
 		Tap("OnTapStoreWeponeRedeem " + (int)eWeapons.GATLING_GOLD);
 		Assert.True(GameObject.Find("DVDLaunch") != null);
 		Tap("type 12345");
