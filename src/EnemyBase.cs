@@ -177,7 +177,7 @@ public class EnemyBase : MonoBehaviour
 	public void Fire()
 	{
 		Vector3 from = transform.position + Vector3.up * EnemyGlobal.gEnemyLookatHeight;
-		Vector3 target = EnemyGlobal.gPlayer.transform.position;
+		Vector3 target = EnemyGlobal.gPlayer.transform.position + Vector3.up * EnemyGlobal.gEnemyLookatHeight;
 		Vector3 spread = new Vector3(Random.Range(-1.0f, 1.0f), Random.Range(-1.0f, 1.0f), Random.Range(-1.0f, 1.0f));
 		Vector3 direction = (target - from).normalized + spread * EnemyGlobal.gEnemyBase_FireInaccuracy;
 		direction.Normalize();

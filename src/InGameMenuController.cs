@@ -1179,6 +1179,7 @@ public class InGameMenuController : MonoBehaviour
 		sm.PlaySound(eSound.ButtonClick);
 		Globals.DEBUG_LOG("OnTapInGamereplay");
 		
+		currentPopUpScreen = NotifyPopUpScreen.NOTIFY_RESTART_GAME;
 		string str;
 		Globals.gtxtRresources.TryGetValue("replay_mission_msg",out str);	
 		ShowNotificationPopup(NotifyPopUp.NOTIFY_YES_NO,str,string.Empty,null);

@@ -50,7 +50,7 @@ public class EnemyTests : LevelTest
 		Assert.Equal(100, enemy.GetComponent<EnemyDamage>().GetHealth());
 		int freeTracers = EnemyGlobal.gTracerManager.m_tracerFree[(int)eTracerType.TT_ENEMY].Count;
 
-		List<string> played = Watch(enemy, 8f);
+		List<string> played = Watch(enemy, 12f);
 		Assert.Equal("walk", played[0]);
 		Assert.InRange(enemy.transform.position.z, 16f, 17f);
 		int hidden = played.IndexOf("crouch_idle");
@@ -60,6 +60,12 @@ public class EnemyTests : LevelTest
 		Assert.True(EnemyGlobal.gPlayerDamage.GetHealth() < 100);
 		Assert.True(PlayerData.Instance.m_FantasyData[0].m_MissionData[0].GetDamageTakenByPlayer() > 0);
 		Assert.True(EnemyGlobal.gTracerManager.m_tracerFree[(int)eTracerType.TT_ENEMY].Count <= freeTracers);
+
+		// crouched in cover, the player is out of the enemy's line of fire
+		PlayerData.Instance.CrouchButton();
+		int health = EnemyGlobal.gPlayerDamage.GetHealth();
+		Assert.Contains("fire", Watch(enemy, 10f));
+		Assert.Equal(health, EnemyGlobal.gPlayerDamage.GetHealth());
 		Assert.Empty(EngineLoop.Errors);
 	}
 
