@@ -41,7 +41,7 @@ public class IABAndroidEventListener : MonoBehaviour
 		{
 			menu.UpdateGoldAndCoinOnPurchase(productId);
 		}
-		menu.InitNotificationMenu();
+		menu.NotificationPopupOkClick(0);
 	}
 	
 	void purchaseCancelled(string productId)
@@ -56,7 +56,7 @@ public class IABAndroidEventListener : MonoBehaviour
 		{
 			menu.PlayhavenPurchaseCancel();
 		}
-		menu.InitNotificationMenu();
+		menu.NotificationPopupOkClick(0);
 	}
 	
 	void purchaseFailed(string productId)
@@ -71,6 +71,6 @@ public class IABAndroidEventListener : MonoBehaviour
 		{
 			menu.PlayhavenPurchaseFail();
 		}
-		menu.InitNotificationMenu();
+		menu.NotificationPopupOkClick(0);
 	}
 }

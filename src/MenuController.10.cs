@@ -544,8 +544,7 @@ public partial class MenuController : MonoBehaviour
 	
 	void onTapSettingClose()
 	{
-		sm.PlaySound(eSound.ButtonClick);
-		ShowSettingsScreen();
+		onTapBack();
 	}
 	
 	#region Loading
@@ -798,7 +797,7 @@ public partial class MenuController : MonoBehaviour
 		}
 	}
 	
-	void NotificationPopupOkClick(int index)
+	public void NotificationPopupOkClick(int index)
 	{
 		sm.PlaySound(eSound.PositiveSound);
 		InitNotificationMenu();

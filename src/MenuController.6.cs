@@ -658,6 +658,7 @@ public partial class MenuController : MonoBehaviour
                 obj_playerData.IncrementCoinsOwnedByValue(coins);
                 obj_playerData.IncrementCoinsEarnedByValue(coins);
                 obj_playerData.IncrementGoldBarOwnedByValue(-1 * GoldBarCount);
+                obj_playerData.SaveCoinAndGoldBarData();
                 updateHUD();
             }
         }

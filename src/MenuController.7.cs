@@ -230,7 +230,7 @@ public partial class MenuController : MonoBehaviour {
 				Globals.gtxtRresources.TryGetValue("purchase_success_msg", out notifyMsg);
 				ShowNotificationPopup( NotifyPopUp.NOTIFY_OK, notifyMsg, string.Empty );			
 			}
-			
+			bOnPurchedArmorClicked = false;
 		}
 		
 		updateHUD();	

@@ -230,6 +230,8 @@ public partial class MenuController : MonoBehaviour
 		CurrentPopUp = "InfoScreen";
 		SetGlobleButtons();
 		m_InfoScreenIndex = eInfoScreen.INFO_ABOUT;
+		infoCurrentPageNo = 1;
+		infoPageNo.Text = infoCurrentPageNo+"/"+infoMaxNoPages;
 		ShowInfoSubScreen(m_InfoScreenIndex);				
 	}	
 	#endregion
@@ -386,6 +388,8 @@ public partial class MenuController : MonoBehaviour
 		HideCurrentScreen();
 		hHelpScreen.gameObject.SetActiveRecursively(true);
 		m_HelpScreenIndex = eHelpScreen.HELP_CONTROLS;
+		helpCurrentPageNo = 1;
+		helpPageNo.Text = helpCurrentPageNo+"/"+helpMaxNoPages;
 		ShowHelpSubScreen(m_HelpScreenIndex);
 		CurrentPopUp = "HelpScreen";
 		ShowHidebottomBar(true);	
@@ -604,6 +608,7 @@ public partial class MenuController : MonoBehaviour
 		HideCurrentScreen();
 		hLevelSelcetionScreenName.gameObject.SetActiveRecursively(true);
 		CurrentPopUp = "LevelSelcetionscreen";
+		currentlyDisplayLevelIndex = Globals.gCurrentLevelNo;
 		ShowLevelSelcetion_popup_left();
 		ShowHidebottomBar(true);
 		SetGlobleButtons();

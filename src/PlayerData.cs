@@ -226,12 +226,14 @@ public class PlayerData
 	}
 	public void SetPrimaryWeapon(eWeapons weapon) {
 		m_PrimaryWeapon = weapon;
+		PlayerPrefs.SetInt("PD_Primary", (int)weapon);
 	}
 	public eWeapons GetSecondaryWeapon() {
 		return m_SecondaryWeapon;
 	}
 	public void SetSecondaryWeapon(eWeapons weapon) {
 		m_SecondaryWeapon = weapon;
+		PlayerPrefs.SetInt("PD_Secondary", (int)weapon);
 	}
 	// the slot drawn first: the first weapon carried
 	public int GetActiveWeapon() {

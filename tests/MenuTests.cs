@@ -48,17 +48,15 @@ public class MenuTests : EngineTest
 		Assert.Empty(EngineLoop.Errors);
 
 		EngineLoop.Reset();
+		// back from mission 1, won: the next mission is on show and is the one started
 		Globals.moveToLevelSectionScreen = true;
-		try
-		{
-			StartMenu();
-		}
-		finally
-		{
-			Globals.moveToLevelSectionScreen = false;
-		}
+		Globals.gCurrentLevelNo = 1;
+		PlayerPrefs.SetInt("TR_LVL_UNLOCK", 2);
+		StartMenu();
 		Assert.True(Shown("LevelSelcetionscreen"));
 		Assert.False(Shown("MainMenu"));
+		Tap("Next_bt");
+		Assert.Equal(1, PlayerData.Instance.GetMissionNo());
 	}
 
 	[Fact]
@@ -123,6 +121,10 @@ public class MenuTests : EngineTest
 		Assert.Equal(eStatus.EQUIPPED, eagle.GetWeaponStatus());
 		Assert.Equal(eStatus.OWNED, Weapon.Instance.m_Weapons[(int)eWeapons.BERETTA].GetWeaponStatus());
 		Assert.Empty(EngineLoop.Errors);
+
+		Restart();
+		StartMenu();
+		Assert.Equal(eWeapons.DESERT_EAGLE, PlayerData.Instance.GetSecondaryWeapon());
 	}
 
 	// the armour worn down to that in a mission, then the store's armour rows as they show it
@@ -238,6 +240,10 @@ public class MenuScreensTests : EngineTest
 		EngineLoop.Step(2);
 		Assert.Equal(2500 + 5000 + 500, PlayerData.Instance.GetCoinsOwned());
 		Assert.Contains(PlayHaven.PurchaseResolution.Buy, PlayHavenManager.instance.resolutions);
+
+		// gold changed into coins is kept
+		Tap("OnTapStoreBankBuy " + (int)eBankItemsIndex.BANK_ITEM11);
+		Assert.Equal(8000 + Globals.CONV_RATE, PlayerPrefs.GetInt("PD_Coins"));
 		Assert.Empty(EngineLoop.Errors);
 	}
 
