@@ -30,7 +30,7 @@ public static class IngameScreenNames
 }
 
 // What the level's enemies, weapons and player share: the scene's managers and the player, found when
-// the level starts (FirstInit), and the tuning values of the enemies on foot.
+// the level starts (on Awake), and the tuning values of the enemies on foot.
 public class EnemyGlobal : MonoBehaviour
 {
 	public static EnemyGlobal instance;

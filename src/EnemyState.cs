@@ -12,11 +12,6 @@ public class EnemyState
 		m_name = name;
 	}
 	
-	public int GetId()
-	{
-		return m_id;
-	}
-	
 	public virtual void Enter()
 	{
 	}

@@ -577,7 +577,7 @@ public partial class MenuController : MonoBehaviour
 	}
 	#endregion
 	
-	// the time attack's ranks come from Game Center, for a signed-in player only
+	// the time attack's ranks start as "--", until a leaderboard gives them
 	private void LoadArcadeModeLeaderBoards()
 	{
 		for(int i = 0; i < rankArray.Length; i++)

@@ -70,9 +70,9 @@ public class PacksData {
 		return SubTypeCount(2);
 	}
 	private int SubType(int slot) {
-		return slot < m_SubType.Length ? m_SubType[slot] : (int)eItemsTypes.NONE;
+		return m_SubType[slot];
 	}
 	private int SubTypeCount(int slot) {
-		return slot < m_SubTypeCount.Length ? m_SubTypeCount[slot] : 0;
+		return m_SubTypeCount[slot];
 	}
 }

@@ -170,9 +170,7 @@ public class PlayerData
 		m_NoOfMedKits += count;
 	}
 	public void DecrementNoOfMedKitsAvailiable() {
-		if(m_NoOfMedKits > 0) {
-			m_NoOfMedKits--;
-		}
+		m_NoOfMedKits--;
 	}
 	public void IncrementNoOfMedKitUsed() {
 		m_NoOfMedKitsUsed++;
@@ -187,9 +185,7 @@ public class PlayerData
 		m_NoOfAttackBooster += count;
 	}
 	public void DecrementNoOfAttackBoosterAvailiable() {
-		if(m_NoOfAttackBooster > 0) {
-			m_NoOfAttackBooster--;
-		}
+		m_NoOfAttackBooster--;
 	}
 	public void IncrementNoOfAttackBoosterUsed() {
 		m_NoOfAttackBoosterUsed++;

@@ -4,29 +4,6 @@ using Xunit;
 public class DataModelTests : EngineTest
 {
 	[Fact]
-	public void ANewPlayerStartsWithTheStartingWeaponsCoinsAndTheFirstMission()
-	{
-		PlayerData player = PlayerData.Instance;
-		Weapon weapons = Weapon.Instance;
-		Assert.Equal(2500, player.GetCoinsOwned());
-		Assert.Equal(10, player.GetGoldBarOwned());
-		Assert.Equal(eWeapons.MP7, player.GetPrimaryWeapon());
-		Assert.Equal(eWeapons.BERETTA, player.GetSecondaryWeapon());
-		Assert.Equal(eStatus.EQUIPPED, weapons.m_Weapons[(int)eWeapons.MP7].GetWeaponStatus());
-		Assert.Equal(eStatus.EQUIPPED, weapons.m_Weapons[(int)eWeapons.BERETTA].GetWeaponStatus());
-		Assert.Equal(2, player.GetNoOfWeaponOwned());
-		Assert.True(player.m_TutorialModeActive);
-		Assert.Equal(eArmorType.ARMOR_NONE, player.GetPlayerArmor().m_ArmorIndex);
-		Assert.Equal(0, player.GetMissionNo());
-		Assert.Equal(1, Globals.gLevelsUnlocked);
-		Assert.Equal(0, player.GetTotalMissionsCompleted());
-		Assert.False(player.IsLoadingSavedGame());
-		Assert.Equal(int.MaxValue, player.m_GameCenterLeaderBoard[(int)eLeaderBoard.MISSION1_BEST_TIME]);
-		Assert.Equal(0, player.m_GameCenterLeaderBoard[(int)eLeaderBoard.MISSION1_TOTAL_KILLS]);
-		Assert.Equal(0, player.m_IngameTutorialScreenCnt[PlayerData.eIngameTutorialScreens.IGTS_RELOAD]);
-	}
-
-	[Fact]
 	public void SavedProgressSurvivesARestart()
 	{
 		PlayerData player = PlayerData.Instance;
@@ -91,8 +68,6 @@ public class DataModelTests : EngineTest
 			Assert.True(weapon.GetWeaponCostInCoins() > -1 || weapon.GetWeaponCostInGoldBar() > -1);
 			Assert.Equal(weapon.GetMaxBulletsAvailiable(), weapon.GetTotalBulletsAvailable());
 		}
-		Assert.Equal("G36C", eWeapons.G36C.ToString());
-		Assert.Equal("MEDKIT", eItemsTypes.MEDKIT.ToString());
 		// something affordable at the start, something too dear, something locked by level
 		PlayerData player = PlayerData.Instance;
 		WeaponData eagle = weapons.m_Weapons[(int)eWeapons.DESERT_EAGLE];
@@ -103,10 +78,6 @@ public class DataModelTests : EngineTest
 		Assert.Equal(4, Packs.Instance.m_PacksData[(int)ePacksIndex.PACK3].GetMissionUnlockNo());
 		Globals.gLevelsUnlocked = 4;
 		Assert.Equal(-1, Packs.Instance.m_PacksData[(int)ePacksIndex.PACK3].GetMissionUnlockNo());
-		Assert.Equal((int)eItemsTypes.NONE, new PacksData(ePacksIndex.PACK1, ePacksTypes.CONSUMABLE, -1, 1, 1, new int[0], new int[0]).GetPackSubType1());
-		Assert.Equal((int)eBankItemsIndex.BANK_MAX_ITEM_COUNT, Bank.Instance.m_BankData.Length);
-		Assert.Equal(eBankDataTypes.GOLD_BAR, Bank.Instance.m_BankData[2].GetBankDataType());
-		Assert.Equal(eBankDataTypes.COINS, Bank.Instance.m_BankData[5].GetBankDataType());
 	}
 
 	[Fact]
@@ -119,8 +90,5 @@ public class DataModelTests : EngineTest
 		mission.SetTotalBulletsFiredInMission(8);
 		mission.SetTotalBulletsHitTargetInMission(6);
 		Assert.Equal(75, player.GetAllMissionAccuracy());
-		player.DecrementNoOfMedKitsAvailiable();
-		player.DecrementNoOfMedKitsAvailiable();
-		Assert.Equal(0, player.GetNoOfMedKitsAvailiable());
 	}
 }

@@ -19,6 +19,8 @@ public abstract class EngineTest
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "unity-game-tests-prefs.txt");
 		PlayerPrefs.DeleteAll();
 		ForgetSingletons();
+		// a purchase armed by one test does not pay in the next
+		typeof(IABAndroid).GetField("s_succeedNext", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 	}
 
 	// A fresh start of the game: what is saved is read again from the file.

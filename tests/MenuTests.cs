@@ -2,39 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The menu as the player starts it, walked by taps.
-public class MenuTests : EngineTest
+public class MenuTests : MenuTest
 {
-	static GameObject StartMenu()
-	{
-		ResolutionProcessor.bResProcessorInitiated = false;
-		EngineLoop.SceneLoader = Scenes.Create;
-		EngineLoop.LoadScene(Scenes.Menu);
-		EngineLoop.Step(5);
-		return GameObject.Find("menu");
-	}
-
-	static void Tap(string what)
-	{
-		Taps.Do(what);
-		EngineLoop.Step(Taps.FramesBetweenTaps);
-	}
-
-	static string Text(string name)
-	{
-		return Utility.FindTransform(GameObject.Find("menu").transform, name).GetComponent<SpriteText>().Text;
-	}
-
-	static bool Shown(string name)
-	{
-		return Utility.FindTransform(GameObject.Find("menu").transform, name).gameObject.active;
-	}
-
-	static bool PopupShows(string key)
-	{
-		return Shown("NotificationPopUp") && Text("notification_msg_text") == Globals.gtxtRresources[key];
-	}
-
 	[Fact]
 	public void TheMenuOpensOnTheMainMenuWithTheWallet()
 	{
@@ -84,6 +53,7 @@ public class MenuTests : EngineTest
 		Assert.True(Shown("Equipscreen"));
 		Assert.True(Shown("TutorialScreen3"));
 		Assert.Equal("MP7", Utility.FindTransform(GameObject.Find("primary_slot").transform, "equip_item_name_text").GetComponent<SpriteText>().Text);
+		Assert.Equal("Beretta", Utility.FindTransform(GameObject.Find("secondary_slot").transform, "equip_item_name_text").GetComponent<SpriteText>().Text);
 		Tap("StartMission_bt");
 		Assert.Equal(0, PlayerData.Instance.GetMissionNo());
 		Assert.Equal("StoryBoard", Globals.gNextLeveltoLoad);
@@ -187,32 +157,8 @@ public class MenuTests : EngineTest
 	}
 }
 
-public class MenuScreensTests : EngineTest
+public class MenuScreensTests : MenuTest
 {
-	static void StartMenu()
-	{
-		ResolutionProcessor.bResProcessorInitiated = false;
-		EngineLoop.SceneLoader = Scenes.Create;
-		EngineLoop.LoadScene(Scenes.Menu);
-		EngineLoop.Step(5);
-	}
-
-	static void Tap(string what)
-	{
-		Taps.Do(what);
-		EngineLoop.Step(Taps.FramesBetweenTaps);
-	}
-
-	static Transform Find(string name)
-	{
-		return Utility.FindTransform(GameObject.Find("menu").transform, name);
-	}
-
-	static string Text(string name)
-	{
-		return Find(name).GetComponent<SpriteText>().Text;
-	}
-
 	[Fact]
 	public void ABankPurchaseIsCreditedOnlyWhenTheStorePays()
 	{

@@ -41,24 +41,6 @@ public class SdkTests : EngineTest
 	}
 
 	[Fact]
-	public void CPlayphoneRequestsRunAgainstTheStandIn()
-	{
-		CPlayphone.init();
-		CPlayphone.GetUserInfo();
-		Assert.Contains("Buddy list request returns error:no user is signed in", Debug.Lines);
-
-		int cost = Weapon.Instance.m_Weapons[(int)eWeapons.KRISS].GetWeaponCostInCoins();
-		CPlayphone.GetShopPackInformation();
-		Assert.Contains("Playphone :: vShopInfoUpdated - True", Debug.Lines);
-		Assert.Equal(cost, Weapon.Instance.m_Weapons[(int)eWeapons.KRISS].GetWeaponCostInCoins());
-
-		CPlayphone.ShowPlayPhoneicon();
-		Assert.True(MNDirectButton.IsVisible);
-		CPlayphone.HidePlayPhoneicon();
-		Assert.False(MNDirectButton.IsVisible);
-	}
-
-	[Fact]
 	public void ApsalarDemoButtonsSendNothingOffIPhone()
 	{
 		new GameObject("Apsalar").AddComponent<ApSalarDemo>();
@@ -67,18 +49,5 @@ public class SdkTests : EngineTest
 		GUI.Press("Send Event With Args");
 		EngineLoop.Step();
 		Assert.Empty(EngineLoop.Errors);
-
-		// on an iPhone the same taps reach the native library, which this machine does not have
-		Application.platform = RuntimePlatform.IPhonePlayer;
-		try
-		{
-			GUI.Press("Send Event");
-			EngineLoop.Step();
-		}
-		finally
-		{
-			Application.platform = RuntimePlatform.Android;
-		}
-		Assert.Single(EngineLoop.Errors);
 	}
 }

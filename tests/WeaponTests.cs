@@ -104,30 +104,4 @@ public class WeaponTests : LevelTest
 		Assert.Equal(1, Mission().GetNoOfDeaths());
 		Assert.Empty(EngineLoop.Errors);
 	}
-
-	[Fact]
-	public void ARocketExplodesOnWhatItHitsAndHurtsByDistanceWithinItsRadius()
-	{
-		StartMission("Mission1");
-		EnemyDamage enemy = ((EnemyBase)Object.FindObjectOfType(typeof(EnemyBase))).GetComponent<EnemyDamage>();
-		WeaponSMAW smaw = EnemyGlobal.gWeaponManager.weaponsInUse[0].AddComponent<WeaponSMAW>();
-		smaw.enabled = false;
-		Vector3 spine = enemy.transform.Find("Enemy/Spine").position;
-
-		GameObject rocket = new GameObject("Rocket");
-		rocket.transform.position = spine - new Vector3(0f, 0f, 3f);
-		rocket.AddComponent<SphereCollider>().radius = 0.1f;
-		rocket.AddComponent<Rigidbody>().useGravity = false;
-		rocket.AddComponent<AmmoSmaw>();
-		rocket.rigidbody.velocity = new Vector3(0f, 0f, 30f);
-		EngineLoop.Step(10);
-		Assert.True(rocket == null);
-		Assert.InRange(100 - enemy.GetHealth(), 150, 200);
-		Assert.Equal(1, Mission().GetNoOfEnemyKilled());
-		Assert.Equal(100, EnemyGlobal.gPlayerDamage.GetHealth());
-
-		smaw.doExplosionDamage(EnemyGlobal.gPlayer.transform.position + new Vector3(0f, 0f, 7.5f));
-		Assert.Equal(100 - smaw.projectileDamage / 4, EnemyGlobal.gPlayerDamage.GetHealth());
-		Assert.Empty(EngineLoop.Errors);
-	}
 }

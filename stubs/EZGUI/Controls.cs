@@ -125,7 +125,6 @@ public class UIScrollList : MonoBehaviour
 	public Vector2 viewableArea;
 	public Camera renderCamera;
 	public bool positionItemsImmediately = true;
-	public int scrolledToItem { get; private set; }
 
 	public int Count { get { return m_items.Count; } }
 
@@ -163,7 +162,7 @@ public class UIScrollList : MonoBehaviour
 
 	public void PositionItems() { }
 	public void RepositionItems() { }
-	public void ScrollToItem(int index, float scrollTime) { scrolledToItem = index; }
+	public void ScrollToItem(int index, float scrollTime) { }
 	public void SetViewableAreaPixelDimensions(Camera cam, int width, int height) { viewableArea = new Vector2(width, height); }
 }
 

@@ -78,7 +78,6 @@ namespace PlayPhone.MultiNet.Providers
 	{
 		public class VShopPackInfo
 		{
-			public int Id;
 			public string Name = "";
 			public int CategoryId;
 			public int PriceItemId;
@@ -98,7 +97,6 @@ namespace PlayPhone.MultiNet.Providers
 		internal MNWSLeaderboardListItem(string nick, long score, int place) { m_nick = nick; m_score = score; m_place = place; }
 		public string GetUserNickName() { return m_nick; }
 		public string GetOutHiScoreText() { return m_score.ToString(); }
-		public long GetOutHiScore() { return m_score; }
 		public long GetOutUserPlace() { return m_place; }
 	}
 

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 public static class TapjoyPlugin
 {
 	public static readonly List<string> calls = new List<string>();
-	public static int tapPoints { get { return 0; } }
 	public static void ShowOffers() { calls.Add("ShowOffers"); }
 	public static void GetTapPoints() { calls.Add("GetTapPoints"); }
 }
@@ -16,6 +15,5 @@ public class GoogleAdMobPlugin { }
 public class FacebookPluginAndroid
 {
 	public static readonly List<string> challenges = new List<string>();
-	public bool isSessionValid { get { return false; } }
 	public void sendChallengeToFacebookFriends(string message) { challenges.Add(message); }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
 	{
 		public float length = 1f;
 		public WrapMode wrapMode = WrapMode.Default;
-		public float frameRate = 30f;
 	}
 
 	public class AnimationState : TrackedReference
@@ -59,8 +58,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int GetClipCount() { return m_states.Count; }
-
 		public void AddClip(AnimationClip newClip, string newName)
 		{
 			AnimationState s = this[newName];
@@ -68,8 +65,6 @@ namespace UnityEngine
 			s.clip = newClip;
 			s.wrapMode = newClip.wrapMode;
 		}
-
-		public void RemoveClip(string clipName) { m_states.RemoveAll(s => s.name == clipName); }
 
 		internal void SetFromView(string key, string value)
 		{
@@ -140,14 +135,11 @@ namespace UnityEngine
 			else m_queue.Add(name);
 			return this[name];
 		}
-		public AnimationState PlayQueued(string name) { return CrossFadeQueued(name, 0f, QueueMode.CompleteOthers); }
-		public AnimationState PlayQueued(string name, QueueMode queue) { return CrossFadeQueued(name, 0f, queue); }
 
 		public void Stop() { m_queue.Clear(); foreach (AnimationState s in m_states) { s.enabled = false; s.time = 0f; } }
 		public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
 		public void Rewind() { foreach (AnimationState s in m_states) s.time = 0f; }
 		public void Rewind(string name) { AnimationState s = this[name]; if (s != null) s.time = 0f; }
-		public void Sample() { }
 
 		internal override void FrameTick()
 		{
@@ -175,7 +167,6 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		public float length = 1f;
-		public int frequency = 44100;
 		public int channels = 1;
 	}
 
@@ -185,7 +176,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
 		public bool playOnAwake = true;
 		public float minDistance = 1f, maxDistance = 500f;
 		bool m_playing;
@@ -209,12 +199,8 @@ namespace UnityEngine
 		public void Play() { if (clip == null) return; m_playing = true; m_time = 0f; }
 		public void Play(ulong delay) { Play(); }
 		public void Stop() { m_playing = false; m_time = 0f; }
-		public void Pause() { m_playing = false; }
 		public void PlayOneShot(AudioClip oneShot) { oneShots.Add(oneShot); }
 		public void PlayOneShot(AudioClip oneShot, float volumeScale) { oneShots.Add(oneShot); }
-
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
 
 		internal override void FrameTick()
 		{

@@ -45,9 +45,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { m_gameObject.SendMessage(methodName, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { m_gameObject.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object value) { m_gameObject.BroadcastMessage(methodName, value); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { m_gameObject.BroadcastMessage(methodName, options); }
 
 		// called when the component comes alive in an active object of the scene
 		internal virtual void OnAdded() { }
@@ -139,17 +136,6 @@ namespace UnityEngine
 			m_invokes.Add(new KeyValuePair<string, float[]>(methodName, new float[] { Time.time + time, -1f }));
 		}
 
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			m_invokes.Add(new KeyValuePair<string, float[]>(methodName, new float[] { Time.time + time, repeatRate }));
-		}
-
-		public void CancelInvoke() { m_invokes.Clear(); }
-
-		public void CancelInvoke(string methodName) { m_invokes.RemoveAll(p => p.Key == methodName); }
-
-		public bool IsInvoking(string methodName) { return m_invokes.Exists(p => p.Key == methodName); }
-
 		public Coroutine StartCoroutine(IEnumerator routine) { return StartCoroutine(routine, null); }
 
 		Coroutine StartCoroutine(IEnumerator routine, string name)
@@ -173,8 +159,5 @@ namespace UnityEngine
 			return StartCoroutine(routine, methodName);
 		}
 
-		public void StopCoroutine(string methodName) { m_coroutines.RemoveAll(c => c.m_name == methodName); }
-
-		public void StopAllCoroutines() { m_coroutines.Clear(); }
 	}
 }

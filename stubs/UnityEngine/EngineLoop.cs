@@ -204,7 +204,7 @@ namespace UnityEngine
 			if (!additive)
 			{
 				foreach (GameObject go in AllObjects())
-					if (go.transform.m_parent == null && !go.m_keepOnLoad) DestroyNow(go);
+					if (go.transform.m_parent == null) DestroyNow(go);
 				s_objects.RemoveAll(go => go.m_destroyed);
 				s_destroyQueue.Clear();
 				Application.loadedLevelName = name;
@@ -362,7 +362,5 @@ namespace UnityEngine
 		public static int frameCount;
 		internal static float unscaledTime;
 		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static float timeSinceLevelLoad { get { return time; } }
-		public static float smoothDeltaTime { get { return deltaTime; } }
 	}
 }

@@ -30,7 +30,6 @@ namespace UnityEngine
 		internal static void EndFrame() { s_pressed.Clear(); }
 
 		public static void DrawTexture(Rect position, Texture image) { }
-		public static void Label(Rect position, string text) { }
 		public static void Box(Rect position, string text) { }
 		public static bool Button(Rect position, string text) { return Pressed(text); }
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
@@ -38,14 +37,10 @@ namespace UnityEngine
 			func(id);
 			return clientRect;
 		}
-		public static void DragWindow() { }
 	}
 
 	public static class GUILayout
 	{
 		public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Pressed(text); }
-		public static void Label(string text, params GUILayoutOption[] options) { }
-		public static void BeginVertical(params GUILayoutOption[] options) { }
-		public static void EndVertical() { }
 	}
 }

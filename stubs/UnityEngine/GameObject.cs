@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal readonly List<Component> m_components = new List<Component>();
 		internal bool m_active = true;
 		internal bool m_inScene;
-		internal bool m_keepOnLoad;
 		Transform m_transform;
 
 		public int layer;
@@ -41,9 +40,6 @@ namespace UnityEngine
 			get { return m_active && !m_destroyed; }
 			set { SetActiveSelf(value); }
 		}
-		public bool activeSelf { get { return active; } }
-		public bool activeInHierarchy { get { return active; } }
-		public void SetActive(bool value) { SetActiveSelf(value); }
 
 		public void SetActiveRecursively(bool state)
 		{
@@ -167,18 +163,6 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			if (!active) return;
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in m_transform.m_children.ToArray())
-				child.gameObject.BroadcastMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
-
 		// ---- scene lookups ----
 		public static GameObject Find(string name)
 		{
@@ -203,16 +187,6 @@ namespace UnityEngine
 		}
 
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in EngineLoop.AllObjects())
-				if (go.active && go.tag == tag) list.Add(go);
-			return list.ToArray();
-		}
-
-		public bool CompareTag(string t) { return tag == t; }
 
 		// ---- cloning (Object.Instantiate) ----
 		internal GameObject CloneHierarchy(Action<Transform> place)

@@ -16,8 +16,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return m_name; } set { m_name = value; } }
 
-		public int GetInstanceID() { return m_id; }
-
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		internal bool IsAlive { get { return !m_destroyed; } }
@@ -47,12 +45,6 @@ namespace UnityEngine
 		}
 
 		public static void DestroyImmediate(Object obj) { EngineLoop.DestroyNow(obj); }
-
-		public static void DontDestroyOnLoad(Object obj)
-		{
-			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (go != null) go.transform.root.gameObject.m_keepOnLoad = true;
-		}
 
 		public static Object Instantiate(Object original)
 		{

@@ -30,11 +30,9 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public float deltaTime;
-		public int tapCount;
 		public TouchPhase phase;
 	}
 
@@ -54,7 +52,6 @@ namespace UnityEngine
 		public static AccelerationEvent[] accelerationEvents = new AccelerationEvent[0];
 		public static Vector3 mousePosition;
 		public static int touchCount { get { return touches.Length; } }
-		public static Touch GetTouch(int i) { return touches[i]; }
 
 		// ---- what the host and tests set ----
 		public static void SetAxis(string axis, float value) { s_axes[axis] = value; }
@@ -79,7 +76,6 @@ namespace UnityEngine
 
 		// ---- what the game reads ----
 		public static float GetAxis(string axis) { float v; return s_axes.TryGetValue(axis, out v) ? v : 0f; }
-		public static float GetAxisRaw(string axis) { return GetAxis(axis); }
 		public static bool GetButton(string button) { return s_held.Contains(button); }
 		public static bool GetButtonDown(string button) { return s_down.Contains(button); }
 		public static bool GetButtonUp(string button) { return s_up.Contains(button); }
@@ -89,8 +85,6 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) { return s_up.Contains("k:" + key); }
 		public static bool GetMouseButton(int button) { return s_held.Contains("m:" + button); }
 		public static bool GetMouseButtonDown(int button) { return s_down.Contains("m:" + button); }
-		public static bool GetMouseButtonUp(int button) { return s_up.Contains("m:" + button); }
-		public static bool anyKey { get { return s_held.Count > 0; } }
 	}
 
 	public static class Screen
@@ -99,7 +93,6 @@ namespace UnityEngine
 		public static int height = 640;
 		public static bool lockCursor;
 		public static bool showCursor = true;
-		public static int sleepTimeout;
 	}
 
 	public static class Application
@@ -112,10 +105,6 @@ namespace UnityEngine
 		public static readonly List<string> openedURLs = new List<string>();
 		public static bool quitRequested;
 
-		// every level loaded so far, for the host and tests
-		public static IList<string> loadedLevels { get { return s_loadedLevels; } }
-
-		public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; } }
 		public static void LoadLevel(string name) { EngineLoop.RequestLevel(name, false); }
 		public static void LoadLevelAdditive(string name) { EngineLoop.RequestLevel(name, true); }
 		public static void OpenURL(string url) { openedURLs.Add(url); Debug.Log("OpenURL " + url); }
@@ -127,7 +116,6 @@ namespace UnityEngine
 		public static string deviceModel = "Android phone";
 		public static string deviceName = "player";
 		public static DeviceType deviceType = DeviceType.Handheld;
-		public static string deviceUniqueIdentifier = "0000000000000000";
 	}
 
 	public enum iPhoneGeneration { Unknown = 0, iPhone = 1, iPhone3G = 2, iPhone3GS = 3, iPodTouch1Gen = 4, iPodTouch2Gen = 5, iPodTouch3Gen = 6, iPad1Gen = 7, iPhone4 = 8, iPodTouch4Gen = 9 }
@@ -204,13 +192,11 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
 		public static void DeleteAll() { Values.Clear(); Save(); }
 	}
 
 	public static class Debug
 	{
-		public static bool isDebugBuild = true;
 		// Every line logged, for the host and tests (the latest 20000).
 		public static readonly List<string> Lines = new List<string>();
 		public static bool Echo = true;
@@ -226,11 +212,7 @@ namespace UnityEngine
 		public static void Log(object message) { Write(null, message); }
 		public static void LogWarning(object message) { Write("Warning", message); }
 		public static void LogError(object message) { EngineLoop.Errors.Add("" + message); Write("Error", message); }
-		public static void LogException(Exception e) { EngineLoop.ReportException(e); }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void Break() { }
 	}
 }

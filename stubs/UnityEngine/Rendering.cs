@@ -8,10 +8,8 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f;
 		public float farClipPlane = 1000f;
 		public float depth;
-		public int cullingMask = -1;
 		public static Camera main
 		{
 			get
@@ -33,8 +31,6 @@ namespace UnityEngine
 			get { if (m_material == null) m_material = new Material(); return m_material; }
 			set { m_material = value; }
 		}
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { if (value.Length > 0) material = value[0]; } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -45,7 +41,6 @@ namespace UnityEngine
 		public Vector3[] positions = new Vector3[0];
 		public float startWidth = 1f, endWidth = 1f;
 		public Color startColor = Color.white, endColor = Color.white;
-		public bool useWorldSpace = true;
 		public void SetVertexCount(int count) { Array.Resize(ref positions, count); }
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
 		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
@@ -57,7 +52,6 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		public Mesh mesh = new Mesh();
-		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
 	}
 
 	public class Texture : Object
@@ -81,16 +75,12 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, Color> m_colors = new Dictionary<string, Color>();
 		readonly Dictionary<string, Texture> m_textures = new Dictionary<string, Texture>();
-		public Shader shader;
 		public Material() { }
 		public Material(Material source) { m_colors = new Dictionary<string, Color>(source.m_colors); m_textures = new Dictionary<string, Texture>(source.m_textures); }
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public void SetColor(string propertyName, Color value) { m_colors[propertyName] = value; }
 		public Color GetColor(string propertyName) { Color c; return m_colors.TryGetValue(propertyName, out c) ? c : Color.white; }
-		public void SetTexture(string propertyName, Texture value) { m_textures[propertyName] = value; }
 		public Texture GetTexture(string propertyName) { Texture t; return m_textures.TryGetValue(propertyName, out t) ? t : null; }
-		public bool HasProperty(string propertyName) { return m_colors.ContainsKey(propertyName) || m_textures.ContainsKey(propertyName); }
 	}
 
 	public class ParticleSystem : Component
@@ -101,6 +91,5 @@ namespace UnityEngine
 		public void Play(bool withChildren) { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 		public void Clear() { }
-		public void Emit(int count) { }
 	}
 }

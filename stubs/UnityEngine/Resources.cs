@@ -24,7 +24,6 @@ namespace UnityEngine
 		public TextAsset() { m_text = ""; }
 		internal TextAsset(string text) { m_text = text; }
 		public string text { get { return m_text; } }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(m_text); } }
 		public override string ToString() { return m_text; }
 	}
 
@@ -32,7 +31,6 @@ namespace UnityEngine
 	{
 		public Object Load(string name) { return Resources.Load(name); }
 		public Object Load(string name, Type type) { return Resources.Load(name, type); }
-		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 
 	public class ScriptableObject : Object { }

@@ -1,5 +1,5 @@
-// Stand-in for Unity's Social API (Game Center): nobody is signed in unless a test signs the local user
-// in (Social.SignIn); the native screens show nothing and record that they were asked for.
+// Stand-in for Unity's Social API (Game Center): nobody is signed in; the native screens show nothing and
+// record that they were asked for.
 using System;
 using System.Collections.Generic;
 
@@ -32,21 +32,17 @@ namespace UnityEngine
 	{
 		sealed class LocalUser : ILocalUser
 		{
-			internal bool m_signedIn;
-			public string userName { get { return m_signedIn ? "Local player" : ""; } }
-			public string id { get { return m_signedIn ? "1" : "0"; } }
-			public bool authenticated { get { return m_signedIn; } }
-			public void Authenticate(Action<bool> callback) { callback(m_signedIn); }
-			public void LoadFriends(Action<bool> callback) { callback(m_signedIn); }
+			public string userName { get { return ""; } }
+			public string id { get { return "0"; } }
+			public bool authenticated { get { return false; } }
+			public void Authenticate(Action<bool> callback) { callback(false); }
+			public void LoadFriends(Action<bool> callback) { callback(false); }
 		}
 
 		static readonly LocalUser s_user = new LocalUser();
 		public static readonly List<string> shownScreens = new List<string>();
 
 		public static ILocalUser localUser { get { return s_user; } }
-
-		// Only a test's own call signs the local user in.
-		public static void SignIn(bool signedIn) { s_user.m_signedIn = signedIn; }
 
 		public static void ShowAchievementsUI() { shownScreens.Add("achievements"); }
 		public static void ShowLeaderboardUI() { shownScreens.Add("leaderboard"); }
