@@ -43,5 +43,9 @@ public abstract class EngineTest
 		Globals.gIsAutoAimOn = true;
 		Globals.eGameMode = GameMode.NORMAL_MODE;
 		Globals.moveToLevelSectionScreen = false;
+		// the layout of the 960x640 screen, as a new start has it before the menu picks one
+		ResolutionProcessor.bResProcessorInitiated = false;
+		ResolutionProcessor.resolution_suffix = "960_640";
+		Globals.isHDScreen = true;
 	}
 }
