@@ -5,7 +5,6 @@ public abstract class MenuTest : EngineTest
 {
 	protected static void StartMenu()
 	{
-		ResolutionProcessor.bResProcessorInitiated = false;
 		EngineLoop.SceneLoader = Scenes.Create;
 		EngineLoop.LoadScene(Scenes.Menu);
 		EngineLoop.Step(5);

@@ -15,7 +15,6 @@ public class SessionTests : EngineTest
 	[Fact]
 	public void AMissionPlayedFromTheMenuBringsItsRewardsBackToTheMenu()
 	{
-		ResolutionProcessor.bResProcessorInitiated = false;
 		EngineLoop.SceneLoader = Scenes.Create;
 		EngineLoop.LoadScene(Scenes.Menu);
 		EngineLoop.Step(100);
