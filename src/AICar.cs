@@ -137,11 +137,9 @@ public class AICar : ActualCarFollower
                 }
                 else
                 {
-                    m_Distance = m_PlayerDistanceTraveller - m_Distance;
-
-                    if (m_Distance < 2.5f)
+                    if (m_PlayerDistanceTraveller - m_Distance < 2.5f)
                     {
-                        m_Distance = m_Distance;
+                        m_Distance = m_PlayerDistanceTraveller - 2.5f;
                     }
                     m_CanShoot = true;
                     transform.GetComponentInChildren<CarEnemyAI1>().CanShootNow(true);

@@ -112,6 +112,7 @@ UpdateVectors();
 			lineRenderer.SetVertexCount(dis);
 			dis /= disMultiplier;
 		} else {
+			hit.point = wcPos + wcDir * maxDistance;
 			dis = maxDistance*disMultiplier;
 			
 			oldPos = new Vector3[dis];

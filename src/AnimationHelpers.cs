@@ -197,7 +197,7 @@ public static class AnimationHelpers
     public static void SmoothAnimationCurveTangents(ref AnimationCurve curve)
     {
         Keyframe[] keys = curve.keys;
-        for (int i = 0; i < keys.Length; i++)
+        for (int i = 0; i < keys.Length && keys.Length > 1; i++)
         {
             if (i == 0)
             {
@@ -274,7 +274,7 @@ public static class AnimationHelpers
         curve.preWrapMode = (WrapMode)int.Parse(properties[0]);
         curve.postWrapMode = (WrapMode)int.Parse(properties[1]);
 
-        string[] serializedKeys = properties[2].Split(serializationCurvePropertyDelimiter);
+        string[] serializedKeys = properties[2].Split(new char[] { serializationCurvePropertyDelimiter }, StringSplitOptions.RemoveEmptyEntries);
         Keyframe[] keys = new Keyframe[serializedKeys.Length];
         for (int i = 0; i < keys.Length; i++)
         {

@@ -40,7 +40,6 @@ public class CarEnemyAI : MonoBehaviour {
 	bool crouchMode = false;
 	void Start ()
 	{
-		testtime = 5;
 		target = GameObject.Find("PlayerCar/Player").transform;	
 		ConfigureAllStates();
 		for(int i=0;i<muzzle.Length;i++)
@@ -106,19 +105,10 @@ public class CarEnemyAI : MonoBehaviour {
 				}
 			}
 		}
-		
-
-		testtime -= Time.deltaTime;
-		if(testtime <= 0)
-		{
-			testtime  = 5;
-			GetHit();
-		}
 	} // !void
 	
 	
 	
-	float testtime = 5;
 	void ConfigureAllStates()
 	{
 		idle.wrapMode = WrapMode.Loop;

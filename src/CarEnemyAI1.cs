@@ -339,7 +339,7 @@ public class CarEnemyAI1: MonoBehaviour
     //----------------------------------------------------------------------------------------------
     private bool IsHurting()
     {
-        if(m_AnimationComp.IsPlaying(m_HurtAnimation.name) == true)
+        if(m_AnimationComp.IsPlaying(m_HurtAnimation.name) == true || m_AnimationComp.IsPlaying(m_HurtCrouchAnimation.name) == true)
             return true;
   
         return false;

@@ -42,7 +42,7 @@ public class Enemy : MonoBehaviour
 	{
 		if (m_aiOwned) {
 		}
-		else {
+		else if (m_ai) {
 			m_ai.transform.parent = null;
 			m_enemyManager.ReleaseEnemy(m_ai);
 		}

@@ -162,7 +162,10 @@ public class EnemyCoverLeft : EnemyCoverBase
                 {
                     m_enemy.audio.Stop();
                     m_fireAnim = m_enemyBase.GetFireAnimationName ();
-                    m_enemyBase.m_enemyModel.animation.CrossFadeQueued (m_fireAnim, EnemyGlobal.gCrossfadeFire,QueueMode.CompleteOthers).blendMode  = AnimationBlendMode.Blend;
+                    if (!m_enemyBase.m_enemyModel.animation.IsPlaying (m_fireAnim))
+                    {
+                        m_enemyBase.m_enemyModel.animation.CrossFadeQueued (m_fireAnim, EnemyGlobal.gCrossfadeFire,QueueMode.CompleteOthers).blendMode  = AnimationBlendMode.Blend;
+                    }
                     if (m_coverOutTime.Update ())
                     {
                         if (IsFiring())

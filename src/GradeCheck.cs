@@ -45,7 +45,7 @@ void  OnCollisionStay ( Collision col  ){
 	if((rigidbody.velocity.magnitude > (walkSpeed-range)) && (rigidbody.velocity.magnitude < (walkSpeed+range)) && col.gameObject.tag == "Concrete" && step 
 	|| (rigidbody.velocity.magnitude < (walkSpeed+range))&& (rigidbody.velocity.magnitude > (walkSpeed-range))&& col.gameObject.tag == "Untagged" && step) 
 	{		
-		WalkOnWood ();
+		WalkOnConcrete ();
 	}else 
 		if((rigidbody.velocity.magnitude > (runSpeed-range)) && col.gameObject.tag == "Concrete" && step ||
 			(rigidbody.velocity.magnitude > (runSpeed-range)) && col.gameObject.tag == "Untagged" && step)
@@ -83,12 +83,12 @@ void  OnCollisionStay ( Collision col  ){
 		}
 		else
 		{
-			if((rigidbody.velocity.magnitude > (walkSpeed-range)) && (rigidbody.velocity.magnitude < (walkSpeed+range)) && col.gameObject.tag == "Metal" && step ){
+			if((rigidbody.velocity.magnitude > (walkSpeed-range)) && (rigidbody.velocity.magnitude < (walkSpeed+range)) && step ){
 				Globals.DEBUG_LOG("Common Walk Sound!");
 				WalkOnCommon();
 				}
 			else
-			if(rigidbody.velocity.magnitude > (runSpeed-range)  && col.gameObject.tag == "Metal" && step){
+			if(rigidbody.velocity.magnitude > (runSpeed-range) && step){
 				Globals.DEBUG_LOG("Common Run Sound!");
 				RunOnCommon();
 				}
@@ -258,8 +258,8 @@ public class GradeCheck : MonoBehaviour {
         {
             string[] line = gradesArray[i].Split(',');
 
-            m_Grades[(int)(System.Enum.Parse(typeof(eGrades), line[0]))].m_DamageTaken = (float)System.Convert.ToDouble(line[1]);
-            m_Grades[(int)(System.Enum.Parse(typeof(eGrades), line[0]))].m_TimeLimit = (float)System.Convert.ToDouble(line[2]);
+            m_Grades[(int)(System.Enum.Parse(typeof(eGrades), line[0]))].m_DamageTaken = (float)System.Convert.ToDouble(line[1], System.Globalization.CultureInfo.InvariantCulture);
+            m_Grades[(int)(System.Enum.Parse(typeof(eGrades), line[0]))].m_TimeLimit = (float)System.Convert.ToDouble(line[2], System.Globalization.CultureInfo.InvariantCulture);
             m_Grades[(int)(System.Enum.Parse(typeof(eGrades), line[0]))].m_MissionAccuracy = System.Convert.ToInt32(line[3]);
             m_Grades[(int)(System.Enum.Parse(typeof(eGrades), line[0]))].m_GradeBonus = System.Convert.ToInt32(line[4]);
         }

@@ -79,7 +79,7 @@ public class Route : MonoBehaviour
 				AssignEnemyTypeAndWaveTime(29 + ((i - noOfWaves)%5) , nodeToSpawn);		// This MOD 5 is so that we use the last 5 123 ZONES.
 				m_listOfNodes.Add(nodeToSpawn);
 			}
-			noOfWaves = m_listOfNodes.Count;
+			noOfWaves = m_listOfNodes.Count - 1;
 		}
 	}
 	

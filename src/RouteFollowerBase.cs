@@ -46,7 +46,11 @@ public class RouteFollowerBase : Route
 			return;
 		}
 		
+		m_nodeRefer.m_node = null;
 		SetRouteNode (0);
+		if (!m_nodeRefer.m_node) {
+			return;
+		}
 		
 		transform.position = m_nodeRefer.m_current.transform.position;		
 		m_parent.transform.position = m_nodeRefer.m_current.transform.position;

@@ -19,7 +19,7 @@ public class SoundEffectsController : MonoBehaviour {
     
     private void StartInterval()
     {
-    	float waitTime = Random.Range(m_MinAudioInterval, m_MinAudioInterval + m_MaxAudioInterval);
+    	float waitTime = Random.Range(m_MinAudioInterval, m_MaxAudioInterval);
     
     	Globals.DEBUG_LOG( "-------------------------------------------------------" );
 		StartCoroutine(WaitAndPrint(waitTime));

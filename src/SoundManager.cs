@@ -29,7 +29,7 @@ public class SoundManager : MonoBehaviour
 		AudioClip clip = m_Sounds[(int)sound];
 		if(clip != null)
 		{
-			m_AudioSource.PlayOneShot(clip, m_AudioSource.volume);
+			m_AudioSource.PlayOneShot(clip);
 		}
 	}
 	

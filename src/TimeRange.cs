@@ -3,6 +3,7 @@ using UnityEngine;
 public class TimeRange
 	{
 	float 	m_random=1.0f;
+	float 	m_duration=1.0f;
 	
 	public float 	m_timeRangeStart=0, m_timeRangeEnd 		= 1.0f;
 	
@@ -31,7 +32,7 @@ public class TimeRange
 		}
 	public float GetProgress()
 		{
-		return 1-m_random/m_timeRangeEnd;
+		return m_duration > 0 ? 1-m_random/m_duration : 1.0f;
 		}
 	
 	public void Trigger()
@@ -56,6 +57,7 @@ public class TimeRange
 	public void Reset()
 		{
 		m_random =Random.Range(m_timeRangeStart,m_timeRangeEnd);
+		m_duration = m_random;
 		}
 	
 	public bool Update()

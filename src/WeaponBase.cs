@@ -339,7 +339,7 @@ public class WeaponBase : MonoBehaviour {
 		else {
 			if((currentMode==eFireMode.launcher) &&
 				bulletsLeft==0 && totalBullets>0
-				&& !isReloading)
+				&& !isReloading && Time.time > nextFireTime)
 				{
 				nextFireTime	= Time.time + fireRate * reloadTime;
 				OutOfAmmo();
@@ -417,7 +417,7 @@ public class WeaponBase : MonoBehaviour {
 			m_smokeInterval = 0.0f;
 		}
 
-		fireRate = fireRateFirstMode;
+		fireRate = (currentMode == firstMode) ? fireRateFirstMode : fireRateSecondMode;
 		UpdateAnimations();
 
 		CheckEnemyInSight();

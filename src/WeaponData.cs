@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 // One weapon of the store: its catalogue row (ConfigData/weapons.st) and its saved state.
@@ -56,30 +57,30 @@ public class WeaponData {
 		m_TotalBulletsAvailable = m_MaxBulletsAvailiable;
 		m_FirstMode = (eFireMode)Enum.Parse(typeof(eFireMode), row[i++]);
 		m_SecondMode = (eFireMode)Enum.Parse(typeof(eFireMode), row[i++]);
-		m_Range = Convert.ToSingle(row[i++]);
-		m_Force = Convert.ToSingle(row[i++]);
+		m_Range = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_Force = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
 		m_HeadDamage = Convert.ToInt32(row[i++]);
 		m_TorsoDamage = Convert.ToInt32(row[i++]);
 		m_LimbDamage = Convert.ToInt32(row[i++]);
-		m_FireRateFirstMode = Convert.ToSingle(row[i++]);
-		m_FireRateSecondMode = Convert.ToSingle(row[i++]);
-		m_DrawTime = Convert.ToSingle(row[i++]);
-		m_ReloadTime = Convert.ToSingle(row[i++]);
-		m_ReloadAnimSpeed = Convert.ToSingle(row[i++]);
+		m_FireRateFirstMode = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_FireRateSecondMode = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_DrawTime = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_ReloadTime = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_ReloadAnimSpeed = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
 		m_ShotsPerBurst = Convert.ToInt32(row[i++]);
-		m_BurstTime = Convert.ToSingle(row[i++]);
+		m_BurstTime = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
 		m_PelletsPerSpray = Convert.ToInt32(row[i++]);
-		m_InaccuracyPerSpray = Convert.ToSingle(row[i++]);
-		m_BaseInaccuracyHip = Convert.ToSingle(row[i++]);
-		m_BaseInaccuracyAim = Convert.ToSingle(row[i++]);
-		m_InaccuracyIncreaseOverTime = Convert.ToSingle(row[i++]);
-		m_InaccuracyDecreaseOverTime = Convert.ToSingle(row[i++]);
-		m_MaxInaccuracyHip = Convert.ToSingle(row[i++]);
-		m_MaxInaccuracyAim = Convert.ToSingle(row[i++]);
-		m_KickUpside = Convert.ToSingle(row[i++]);
-		m_KickSideways = Convert.ToSingle(row[i++]);
+		m_InaccuracyPerSpray = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_BaseInaccuracyHip = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_BaseInaccuracyAim = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_InaccuracyIncreaseOverTime = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_InaccuracyDecreaseOverTime = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_MaxInaccuracyHip = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_MaxInaccuracyAim = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_KickUpside = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
+		m_KickSideways = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
 		m_AimFOV = Convert.ToInt32(row[i++]);
-		m_ZoomSpeed = Convert.ToSingle(row[i++]);
+		m_ZoomSpeed = Convert.ToSingle(row[i++], CultureInfo.InvariantCulture);
 	}
 
 	public eWeapons GetWeaponIndex() {

@@ -258,9 +258,14 @@ public class WeaponManager: MonoBehaviour
 	void Wait()
 	{		
 		canSwitch = false;
-		canSwitch = true;
+		Invoke("AllowSwitch", switchWeaponTime);
 
 		CallCurrentWeaponSwitchOut ();
+	}
+
+	void AllowSwitch()
+	{
+		canSwitch = true;
 	}
 
 	void CallCurrentWeaponSwitchOut()

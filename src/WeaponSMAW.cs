@@ -56,7 +56,7 @@ public class WeaponSMAW : WeaponBase
 			
 		int layerMasks = (1 << 17) | (1 << 18);
 		
-		Vector3 endPoint = projectileDir;
+		Vector3 endPoint = rayEnd;
 		// Perform raycast
 		if( Physics.Raycast(rayOrigin, projectileDir, out hitShotgun, rayLength , layerMasks) )
 		{
@@ -70,7 +70,7 @@ public class WeaponSMAW : WeaponBase
 		GameObject newProjectile = (Instantiate(projectilePrefab, launchPosition.transform.position ,launchPosition.transform.rotation) as GameObject);
 
 		newProjectile.rigidbody.velocity						= projectileDirection.normalized * projectileSpeed;
-		newProjectile.transform.LookAt(launchPosition.transform.position);
+		newProjectile.transform.LookAt(endPoint);
 		
 		ShowFireRecoil();
 

@@ -173,18 +173,18 @@ public class CarTests : LevelTest
 	}
 
 	[Fact]
-	public void ACarEnemyCyclesItsPosturesStatesOnTheirTimersAndIsHitEveryFewSeconds()
+	public void ACarEnemyCyclesItsPosturesStatesOnTheirTimersAndIsNotHurtUnlessHit()
 	{
 		StartChase();
 		List<string> standing = WatchPosture(CarEnemyAI.EnemyPosture.ALWAYS_STAND, 6f);
 		Assert.Equal("crouch_idle", standing[0]);
 		Assert.Equal(new[] { "idle", "shoot", "idle" }, standing.Skip(1).Take(3));
-		Assert.Contains("hurt", standing);
+		Assert.DoesNotContain("hurt", standing);
 		Assert.DoesNotContain("crouch_fire", standing);
 
 		List<string> crouching = WatchPosture(CarEnemyAI.EnemyPosture.ALWAYS_CROUCH, 6f);
 		Assert.Equal(new[] { "crouch_idle", "crouch_fire", "crouch_idle" }, crouching.Take(3));
-		Assert.Contains("hurt_crouch", crouching);
+		Assert.DoesNotContain("hurt_crouch", crouching);
 		Assert.DoesNotContain("shoot", crouching);
 		Assert.Empty(EngineLoop.Errors);
 	}

@@ -101,7 +101,7 @@ public class SoundTests : EngineTest
 		SoundEffectsController effects = ambience.AddComponent<SoundEffectsController>();
 		effects.m_AudioClips = new[] { new AudioClip { name = "a", length = 3f }, new AudioClip { name = "b", length = 3f } };
 		effects.m_MinAudioInterval = 1;
-		effects.m_MaxAudioInterval = 0;
+		effects.m_MaxAudioInterval = 1;
 		EngineLoop.RunSeconds(1.1f);
 		Assert.True(source.isPlaying);
 		Assert.Equal(0.3f, source.volume);
