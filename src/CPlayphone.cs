@@ -182,7 +182,7 @@ public class CPlayphone
 					switch(vShopPackItem.CategoryId)
 					{
 					case (int)VirtualItemCatagory.WEAPON:
-						int weaponIndex = (int)Enum.Parse (typeof(eWeapons), vShopPackItem.Name);
+						int weaponIndex = Enum.IsDefined (typeof(eWeapons), vShopPackItem.Name) ? (int)Enum.Parse (typeof(eWeapons), vShopPackItem.Name) : -1;
 						if(vShopPackItem.PriceItemId == (int)VirtualCurrency.COINS)
 						{
 							try{
@@ -222,7 +222,7 @@ public class CPlayphone
 					case (int)VirtualItemCatagory.ARMOR:
 					case (int)VirtualItemCatagory.ATTACK_BOOSTER:
 					case (int)VirtualItemCatagory.MEDKIT:
-						int itemIndex = (int)Enum.Parse (typeof(eItemsIndex), vShopPackItem.Name);
+						int itemIndex = Enum.IsDefined (typeof(eItemsIndex), vShopPackItem.Name) ? (int)Enum.Parse (typeof(eItemsIndex), vShopPackItem.Name) : -1;
 						if(vShopPackItem.PriceItemId == (int)VirtualCurrency.COINS)
 						{
 							try{
@@ -257,7 +257,7 @@ public class CPlayphone
 						}
 						break;
 					case (int)VirtualItemCatagory.PACK:
-						int packIndex = (int)Enum.Parse (typeof(ePacksIndex), vShopPackItem.Name);
+						int packIndex = Enum.IsDefined (typeof(ePacksIndex), vShopPackItem.Name) ? (int)Enum.Parse (typeof(ePacksIndex), vShopPackItem.Name) : -1;
 						if(vShopPackItem.PriceItemId == (int)VirtualCurrency.COINS)
 						{
 							try{

@@ -912,7 +912,7 @@ public class InGameMenuController : MonoBehaviour
 		
 		int nweaponID = hWeaponManager.GetComponent<WeaponManager>().weaponToSelect;
 		
-		if (obj_weapon.m_Weapons[nweaponID].GetWeaponCategory() == eWeaponCategory.SECONDARY && (weaponScript.GetTotalBulletsLeft() + weaponScript.GetBulletsLeft() ) <= 0 )
+		if (obj_weapon.m_Weapons[weaponIndex].GetWeaponCategory() == eWeaponCategory.SECONDARY && (weaponScript.GetTotalBulletsLeft() + weaponScript.GetBulletsLeft() ) <= 0 )
 		{
 			hEZGUIVFXOutOfAmmo.gameObject.SetActiveRecursively(true);
 			string text;
@@ -1002,7 +1002,7 @@ public class InGameMenuController : MonoBehaviour
 		int nCurrWeapID = hWeaponManager.GetComponent<WeaponManager>().lastWeaponToSelect;
 		
 		WeaponBase weaponScript = EnemyGlobal.gWeaponManager.weaponsInUse[nCurrWeapID].GetComponent<WeaponBase>();
-		if (obj_weapon.m_Weapons[nCurrWeapID].GetWeaponCategory() == eWeaponCategory.SECONDARY && (weaponScript.GetTotalBulletsLeft() + weaponScript.GetBulletsLeft() ) <= 0 )
+		if (obj_weapon.m_Weapons[weaponScript.GetComponent<WeaponIndex>().setWeapon].GetWeaponCategory() == eWeaponCategory.SECONDARY && (weaponScript.GetTotalBulletsLeft() + weaponScript.GetBulletsLeft() ) <= 0 )
 		{
 			return;
 		}
@@ -1471,9 +1471,9 @@ public class InGameMenuController : MonoBehaviour
 		}
 		
 		//cal the next levele and load
-		if (Globals.gCurrentLevelNo < (Globals.gTotalLevels-1))
+		if (m_PlayerData.GetMissionNo() < (Globals.gTotalLevels-1))
 		{
-			Globals.gCurrentLevelNo ++;
+			Globals.gCurrentLevelNo = m_PlayerData.GetMissionNo() + 1;
 		}
 		else
 		{
@@ -2041,6 +2041,10 @@ public class InGameMenuController : MonoBehaviour
 			SpriteText playPhoneHelpSt = playPhoneHelpTextObj.GetComponent<SpriteText>();
 			playPhoneHelpSt.alignment = SpriteText.Alignment_Type.Left;
 			playPhoneHelpSt.anchor = SpriteText.Anchor_Pos.Middle_Left;
+			
+			string playPhoneHelpStr = string.Empty;
+			Globals.gtxtRresources.TryGetValue(playPhoneHelpTextObj.name, out playPhoneHelpStr);
+			playPhoneHelpSt.Text = "" + playPhoneHelpStr;
 
 			rulespl.AddItem(playPhoneHelpNode);
 		}//if(Globals.gPlayPhone == true)
@@ -3141,32 +3145,32 @@ public class InGameMenuController : MonoBehaviour
 				}
 			}
 			
-			if(tempachievement1 == 12)
+			if(tempachievement1 == 12 && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.ALL_LEVEL_B);
 			}
 			
-			if(tempachievement2 == 12)
+			if(tempachievement2 == 12 && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.ALL_LEVEL_A);
 			}
 			
-			if(tempachievement3 == 12)
+			if(tempachievement3 == 12 && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.ALL_LEVEL_A_PLUS);
 			}
 			
-			if(tempachievement4 == 100)
+			if(tempachievement4 >= 100 && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.PACK_RAT);
 			}
 			
-			if(tempachievement5 == 100)
+			if(tempachievement5 >= 100 && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.TOTAL_COINS_PICKUP_BONUS);
 			}
 			
-			if(tempachievement6/12 >= 95)
+			if(tempachievement6/12 >= 95 && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.DEAD_EYE);
 			}

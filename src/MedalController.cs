@@ -76,6 +76,11 @@ public class MedalController : MonoBehaviour{
 			int i=0;
 			while(i<10){	
 				GameObject tempMedalPlacehodler = GameObject.Find("md_"+(i+1));
+				if(tempMedalPlacehodler == null){
+					medals.Add(null);
+					i++;
+					continue;
+				}
 				GameObject tgo_OpenMedal = new GameObject("Open_md_"+(i+1));					
 				tgo_OpenMedal.transform.position = tempMedalPlacehodler.transform.position;
 				tgo_OpenMedal.transform.rotation = Quaternion.Euler(new Vector3(90,0,0));				
@@ -171,7 +176,7 @@ public class MedalController : MonoBehaviour{
 		}
 		bootstrapper =1;
 		stopUpdate=false;
-		for(; bootstrapper <= MedalController.medalsCount; bootstrapper++){
+		for(int b = bootstrapper; b <= MedalController.medalsCount; b++){
 			showMedal = true;
 		}
 	}

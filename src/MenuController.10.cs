@@ -139,7 +139,6 @@ public partial class MenuController : MonoBehaviour
 	void ContininueBtnPress()
 	{
 		sm.PlaySound(eSound.ButtonClick);
-		sm.PlaySound(eSound.ButtonClick);
 		Globals.gNextLeveltoLoad = Globals.LevelNames[obj_playerData.GetToBeContinueMissionNo()];
 		obj_playerData.SetMissionNo(obj_playerData.GetToBeContinueMissionNo());
 		obj_playerData.SetFantasyNo(obj_playerData.GetToBeContinueFantasyNo());

@@ -308,7 +308,7 @@ public partial class MenuController : MonoBehaviour
 		placement.screenPos.y *= 0.95f;
 		placement.PositionOnScreenRecursively();
 				  
-		scrollListItems.renderCamera        = hUIcamera;
+		scrollListWeapons.renderCamera        = hUIcamera;
 		scrollListWeapons.viewableArea.y =  scrollListWeapons.viewableArea.y*0.85f;
 		placement = hStorePopUpLeftName_tab1.GetComponent<EZScreenPlacement>();
 		placement.screenPos.y *= 0.95f;
@@ -395,7 +395,7 @@ public partial class MenuController : MonoBehaviour
 		placementScrip.screenPos.y *= 1.12f;
 		placementScrip.PositionOnScreenRecursively();
 		scrollListBank.SetViewableAreaPixelDimensions(
-		hUIcamera,(int)scrollListBank.viewableArea.x,(int)(scrollListBank.viewableArea.y*1.12f));}
+		hUIcamera,(int)scrollListBank.viewableArea.x,(int)(scrollListBank.viewableArea.y));}
 		else if(ResolutionProcessor.resolution_suffix.Equals("1280_800")==true)
 		{
 					EZScreenPlacement placement;

@@ -750,7 +750,7 @@ public partial class MenuController : MonoBehaviour
             xIncreament = 70;
         }
 
-        int totalLanguageCount = languageArray.Length;
+        int totalLanguageCount = System.Array.FindAll(languageArray, line => !line.StartsWith("#") && line != string.Empty).Length;
         int languageCnt = totalLanguageCount - 1;
 
         foreach (string language in languageArray)

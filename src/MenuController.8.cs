@@ -456,7 +456,7 @@ public partial class MenuController : MonoBehaviour
 		int iFantasyNo = obj_playerData.GetFantasyNo();
 		string[] tmpTxt = new string[4];
 		float fTime = obj_playerData.m_FantasyData[obj_playerData.GetFantasyNo()].m_MissionData[obj_playerData.GetMissionNo()].GetBestTimeToCompleteMissionInSecs();
-		tmpTxt[0] = string.Empty+((int)(fTime/60))+"."+((int)(fTime%60));
+		tmpTxt[0] = string.Empty+((int)(fTime/60))+"."+((int)(fTime%60)).ToString("00");
 		tmpTxt[1] = string.Empty+obj_playerData.m_FantasyData[obj_playerData.GetFantasyNo() ].m_MissionData[obj_playerData.GetMissionNo() ].GetNoOfEnemyKilled();
 		tmpTxt[2] = string.Empty+obj_playerData.m_FantasyData[obj_playerData.GetFantasyNo() ].m_MissionData[obj_playerData.GetMissionNo() ].GetMaxHeadShotInRow();
 		tmpTxt[3] = string.Empty+obj_playerData.m_FantasyData[obj_playerData.GetFantasyNo() ].m_MissionData[obj_playerData.GetMissionNo() ].GetTotalBulletsFired();

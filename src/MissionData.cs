@@ -578,6 +578,7 @@ public class MissionData {
 		m_TimeBonus=0;
 		m_HeadShotBonus=0;
 		m_CoinPickUpBonus=0;
+		m_KillBonus=0;
 		m_BoosterUsedCountInMission=0;
 		m_IsMedkitUsed=false;
 		m_TotalBonus=0;

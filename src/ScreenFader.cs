@@ -42,7 +42,7 @@ public class ScreenFader : MonoBehaviour
 		{
 		if(!m_fadeEnabled) return;
 		if(m_fadeType == eFadeType.FADE_OUT ){
-			m_alpha -= Time.deltaTime;
+			m_alpha -= Time.deltaTime * m_fadeSpeed;
 			if(m_alpha <= 0.0f)
 				{
 				m_alpha = 0.0f;
@@ -55,7 +55,7 @@ public class ScreenFader : MonoBehaviour
 			}
 		else
 			{
-			m_alpha += Time.deltaTime;
+			m_alpha += Time.deltaTime * m_fadeSpeed;
 			if(m_alpha>=1.0f)
 				{
 				if(!m_fadeComplete){

@@ -49,13 +49,17 @@ public class WeaponTests : LevelTest
 		Assert.Equal(150 - fired, mp7.GetTotalBulletsLeft());
 
 		mp7.SetTotalBulletsLeft(0);
-		HoldFire(4f);
+		mp7.SetBulletsLeft(3);
+		HoldFire(1f);
 		Assert.Equal(0, mp7.GetBulletsLeft());
-		Assert.Equal(30 + fired, Mission().GetTotalBulletsFiredInMission());
+		Assert.Equal(3 + fired, Mission().GetTotalBulletsFiredInMission());
+		// an empty gun stays in hand until the player changes it
 		EngineLoop.Step(2);
+		Assert.Same(mp7, Current());
+		Tap("WeaponChangePanel");
 		WeaponBase beretta = Current();
 		Assert.Equal("BerettaPrefabWeapon", beretta.name);
-		RunUntil(() => beretta.isWeaponReady, 2f);
+		RunUntil(() => beretta.isWeaponReady, 3f);
 		Tap("FireButton");
 		Assert.Equal(14, beretta.GetBulletsLeft());
 		HoldFire(0.5f);
