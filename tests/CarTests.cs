@@ -98,6 +98,23 @@ public class CarTests : LevelTest
 	}
 
 	[Fact]
+	public void ACarSetToStayInFrontHoldsItsPlaceAheadOfThePlayer()
+	{
+		StartChase();
+		Manager().m_AICar[1].willBeInFront = true;
+		EngineLoop.RunSeconds(3.1f);
+		AICar car = Manager().GetAliveAiCarList().Select(go => go.GetComponent<AICar>()).Single(c => c.m_ID == 1);
+		float distance = car.m_Distance;
+		for(int i = 0; i < 3; i++)
+		{
+			EngineLoop.Step(1);
+			Assert.Equal(distance, car.m_Distance);
+		}
+		Assert.True(distance < Find<ActualCarFollower>("PlayerCar").m_Distance);
+		Assert.Empty(EngineLoop.Errors);
+	}
+
+	[Fact]
 	public void CarEnemiesCoolDownThenFireTracersOfTheirWeaponsColourThatHurtThePlayer()
 	{
 		StartChase();

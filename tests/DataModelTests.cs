@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -78,6 +79,22 @@ public class DataModelTests : EngineTest
 		Assert.Equal(4, Packs.Instance.m_PacksData[(int)ePacksIndex.PACK3].GetMissionUnlockNo());
 		Globals.gLevelsUnlocked = 4;
 		Assert.Equal(-1, Packs.Instance.m_PacksData[(int)ePacksIndex.PACK3].GetMissionUnlockNo());
+
+		// on a device whose numbers take a decimal comma the catalogue reads the same
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			Restart();
+			Assert.Equal(0.09f, Weapon.Instance.m_Weapons[(int)eWeapons.MP7].GetFireRateFirstMode());
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]

@@ -110,6 +110,24 @@ public class EnemyTests : LevelTest
 		Assert.False(enemy.gameObject.active);
 		Assert.Same(GameObject.Find("EnemyManager").transform, enemy.transform.parent);
 		Assert.Null(GameObject.Find("RouteNode002").transform.Find("Enemy"));
+
+		// a spawn point whose enemy never came out of the pool goes without it
+		GameObject spawn = new GameObject("EnemySpawn");
+		spawn.AddComponent<Enemy>().RemoveLink();
+		EngineLoop.Step(1);
+		Assert.True(spawn == null);
+		Assert.Empty(EngineLoop.Errors);
+	}
+
+	[Fact]
+	public void AnEnemyShotDeadAfterFiringFromItsWallCoverFiresNoMore()
+	{
+		StartWithEnemyCover(eCoverType.COVER_WALL_LEFT);
+		EnemyBase enemy = Enemy();
+		List<string> played = Watch(enemy, 5f);
+		Assert.Contains("fire", played.Skip(played.IndexOf("cover_out_left")));
+		enemy.GetComponent<EnemyDamage>().OnHurt(1000, Vector3.zero, "Head", eDamageType.DT_BULLET, Vector3.zero);
+		Assert.Equal(new[] { "death" }, Watch(enemy, 1.5f));
 		Assert.Empty(EngineLoop.Errors);
 	}
 

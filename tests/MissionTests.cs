@@ -67,6 +67,20 @@ public class MissionTests : LevelTest
 	}
 
 	[Fact]
+	public void WithoutAGameCenterAMissionStillEndsAndIsSaved()
+	{
+		PlayerData.Instance.m_FantasyData[0].m_MissionData[5].SetItemCollectedCount(eItemsTypes.COIN_BAG, 100);
+		StartMission("Mission1");
+		PlayerData.Instance.m_GameCenter = null;
+		FireUntilKills(1, 10f);
+		RunUntil(() => Shown("MissionChallengeScreen"), 10f);
+		EngineLoop.Step(1);
+		Assert.Empty(EngineLoop.Errors);
+		Restart();
+		Assert.Equal(1, Mission().IsMissionCompleted());
+	}
+
+	[Fact]
 	public void PauseStopsTimeTheSettingsAndHelpOpenAndCloseAndRestartOrQuitLoadTheirScene()
 	{
 		StartMission("Mission1");

@@ -208,5 +208,11 @@ public class SoundTests : EngineTest
 		Assert.Equal(10f, curve.keys[0].outTangent);
 		Assert.Equal(2.5f, curve.keys[1].inTangent);
 		Assert.Equal(-5f, curve.keys[2].inTangent);
+
+		// a curve of one key, and one of none
+		AnimationCurve single = new AnimationCurve(new Keyframe(1f, 3f, 0f, 0f));
+		AnimationHelpers.SmoothAnimationCurveTangents(ref single);
+		Assert.Equal(3f, single.keys[0].value);
+		Assert.Empty(AnimationHelpers.DeserializeAnimationCurveString(AnimationHelpers.SerializeString(new AnimationCurve())).keys);
 	}
 }
