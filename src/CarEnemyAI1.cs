@@ -153,7 +153,7 @@ public class CarEnemyAI1: MonoBehaviour
     protected void EnableGun(eEnemyWeapon id)
     {
         m_CurrnetWeapon = id;
-        m_muzzleFlash = MyUtility.FindTransform(m_weaponsModel.gameObject, m_weaponsModel.gameObject.name + "Muzzle", false).gameObject;
+        m_muzzleFlash = Utility.FindTransform(m_weaponsModel.gameObject, m_weaponsModel.gameObject.name + "Muzzle", false).gameObject;
     }
 
     //----------------------------------------------------------------------------------------------

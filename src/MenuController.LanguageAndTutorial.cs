@@ -1029,4 +1029,4 @@ public partial class MenuController : MonoBehaviour
         }
     }
     #endregion
-} // END: MENUCONTROLLER.CS
+}
