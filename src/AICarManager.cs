@@ -48,8 +48,7 @@ public class AICarSetting {
 		for (int i = 0; i < m_SpawnAfterDeath.Count; i++)
 		{
 			int setBitNo = m_SpawnAfterDeath[i];
-			ulong temp = (ulong)((ulong)1 << setBitNo);
-			SpawnAfterDeathBit |= temp;
+			SpawnAfterDeathBit |= (ulong)1 << setBitNo;
 		}		
 	}
 
@@ -191,8 +190,7 @@ public class AICarManager : MonoBehaviour
         Globals.DEBUG_LOG("AI Car Died" + car.m_ID);
 		
 
-        ulong temp = (ulong)((ulong)1 << car.m_ID);
-        m_AlreadyDead |= temp;
+        m_AlreadyDead |= (ulong)1 << car.m_ID;
 
 		m_AICar[car.m_ID].SetDead(true);
 		m_AICarsAlive.Remove(a_AiCar);

@@ -807,7 +807,7 @@ public class InGameMenuController : MonoBehaviour
 		
 		if(Input.GetKeyDown (KeyCode.Escape))
 		{		
-			if((int)state.gameState == (int)eGameState.GS_INGAME && Globals.gTutorialMode != true)
+			if(state.gameState == eGameState.GS_INGAME && Globals.gTutorialMode != true)
 			{
 				onTapPause();
 			}
@@ -877,7 +877,7 @@ public class InGameMenuController : MonoBehaviour
 				Globals.showArcadeModeTimeBonus = -1;
 			}
 			
-			if((int)state.gameState == (int)eGameState.GS_INGAME && Globals.arcadeModeTimeRemaining <= 0)
+			if(state.gameState == eGameState.GS_INGAME && Globals.arcadeModeTimeRemaining <= 0)
 			{
 				Globals.bIsMissionCompiled = false;
 				
@@ -1115,14 +1115,14 @@ public class InGameMenuController : MonoBehaviour
 			Globals.isFirstResumepointReached = true;
 			Globals.isFirstResumepointAchived = true;
 			
-			int value = obj_sbd.m_storyboardLevelData[(int)m_PlayerData.GetMissionNo()].GetStoryBoardEnable();
+			int value = obj_sbd.m_storyboardLevelData[m_PlayerData.GetMissionNo()].GetStoryBoardEnable();
 			
-			int showonstart = obj_sbd.m_storyboardLevelData[(int)m_PlayerData.GetMissionNo()].GetShowOnStart();
+			int showonstart = obj_sbd.m_storyboardLevelData[m_PlayerData.GetMissionNo()].GetShowOnStart();
 			
 			if (value ==1)
 			{
 				Globals.DEBUG_LOG("QQQQQQQQQQQQQQQQQQQQQCURRENTLY RSTORY BOARD START::"+m_PlayerData.GetMissionNo());
-				string resCheck = obj_sbd.m_storyboardLevelData[(int)m_PlayerData.GetMissionNo()].GetResumepointInLevel(0);
+				string resCheck = obj_sbd.m_storyboardLevelData[m_PlayerData.GetMissionNo()].GetResumepointInLevel(0);
 				
 				Globals.DEBUG_LOG("QQQQQQQQQQQQQQQQQQQQQCURRENTLY RSTORY BOARD START::" + resCheck);
 				if(m_PlayerData.GetMissionNo()==10 || m_PlayerData.GetMissionNo()==8 || m_PlayerData.GetMissionNo()==11 || m_PlayerData.GetMissionNo()==9 || m_PlayerData.GetMissionNo()==4  || m_PlayerData.GetMissionNo()==5 || m_PlayerData.GetMissionNo()==3 || resCheck !="-1")
@@ -1523,8 +1523,8 @@ public class InGameMenuController : MonoBehaviour
 		Globals.gtxtRresources.TryGetValue("game_end_stats2",out str);
 		firstChild.GetChild(0).GetComponent<SpriteText>().Text = "" + str;
 		
-		int nMin = (int)m_CurrentMission.GetTimeAllotedToFinishMission() / 60;
-		int nSec = (int)m_CurrentMission.GetTimeAllotedToFinishMission() % 60;
+		int nMin = m_CurrentMission.GetTimeAllotedToFinishMission() / 60;
+		int nSec = m_CurrentMission.GetTimeAllotedToFinishMission() % 60;
 		
 		firstChild.GetChild(1).GetComponent<SpriteText>().Text = "" + Timer.m_Min.ToString("#00") + " : " + Timer.m_Secs.ToString("#00") + " / " + nMin.ToString("#00") + " : " + nSec.ToString("#00");
 		firstChild.GetChild(2).GetComponent<SpriteText>().Text = m_CurrentMission.m_TimeBonus.ToString() + " " + strCoinsBuff.ToLower();
@@ -2516,7 +2516,7 @@ public class InGameMenuController : MonoBehaviour
 				state.gameState = eGameState.GS_INGAME;
 				
 				StartCoroutine("LoadingScreen", 0.2);
-				Globals.gNextLeveltoLoad = Globals.LevelNames[(int)m_PlayerData.GetMissionNo()];
+				Globals.gNextLeveltoLoad = Globals.LevelNames[m_PlayerData.GetMissionNo()];
 				Globals.DEBUG_LOG("Globals.gNextLeveltoLoad::"+Globals.gNextLeveltoLoad);
 				Application.LoadLevel("Loading");
 			}//else
@@ -3102,18 +3102,18 @@ public class InGameMenuController : MonoBehaviour
 			Globals.DEBUG_LOG("m_PlayerData :" + m_PlayerData + " m_GameCenter :" + m_PlayerData.m_GameCenter);
 			if (m_PlayerData.m_GameCenter != null)
 			{
-				m_PlayerData.m_GameCenter.SubmitMissionBestTimeScores((eLeaderBoard)((int)eLeaderBoard.LEVEL1_BEST_TIME + (int)m_PlayerData.GetMissionNo()), (int)m_CurrentMission.GetMissionElapsedTime());
-				m_PlayerData.m_GameCenter.SubmitMissionTotalKills((eLeaderBoard)((int)eLeaderBoard.LEVEL1_KILLS + (int)m_PlayerData.GetMissionNo()), m_CurrentMission.GetNoOfEnemyKilled());
-				if(m_PlayerData.m_GameCenterLeaderBoard[(int)eLeaderBoard.LEVEL1_BEST_TIME + (int)m_PlayerData.GetMissionNo()] > (int)m_CurrentMission.GetMissionElapsedTime())
-					m_PlayerData.m_GameCenterLeaderBoard[(int)eLeaderBoard.LEVEL1_BEST_TIME + (int)m_PlayerData.GetMissionNo()] = (int)m_CurrentMission.GetMissionElapsedTime();
+				m_PlayerData.m_GameCenter.SubmitMissionBestTimeScores((eLeaderBoard)((int)eLeaderBoard.LEVEL1_BEST_TIME + m_PlayerData.GetMissionNo()), (int)m_CurrentMission.GetMissionElapsedTime());
+				m_PlayerData.m_GameCenter.SubmitMissionTotalKills((eLeaderBoard)((int)eLeaderBoard.LEVEL1_KILLS + m_PlayerData.GetMissionNo()), m_CurrentMission.GetNoOfEnemyKilled());
+				if(m_PlayerData.m_GameCenterLeaderBoard[(int)eLeaderBoard.LEVEL1_BEST_TIME + m_PlayerData.GetMissionNo()] > (int)m_CurrentMission.GetMissionElapsedTime())
+					m_PlayerData.m_GameCenterLeaderBoard[(int)eLeaderBoard.LEVEL1_BEST_TIME + m_PlayerData.GetMissionNo()] = (int)m_CurrentMission.GetMissionElapsedTime();
 				
-				if(m_PlayerData.m_GameCenterLeaderBoard[((int)eLeaderBoard.LEVEL1_KILLS + (int)m_PlayerData.GetMissionNo())] < m_CurrentMission.GetNoOfEnemyKilled())
+				if(m_PlayerData.m_GameCenterLeaderBoard[((int)eLeaderBoard.LEVEL1_KILLS + m_PlayerData.GetMissionNo())] < m_CurrentMission.GetNoOfEnemyKilled())
 					{
-						m_PlayerData.m_GameCenterLeaderBoard[((int)eLeaderBoard.LEVEL1_KILLS + (int)m_PlayerData.GetMissionNo())] = m_CurrentMission.GetNoOfEnemyKilled();
+						m_PlayerData.m_GameCenterLeaderBoard[((int)eLeaderBoard.LEVEL1_KILLS + m_PlayerData.GetMissionNo())] = m_CurrentMission.GetNoOfEnemyKilled();
 					}
 					
 				//unlock achievements
-				m_PlayerData.m_GameCenter.UnlockAchievement((eAchievement)((int)eAchievement.MISSION1_COMPLETED + (int)m_PlayerData.GetMissionNo()));
+				m_PlayerData.m_GameCenter.UnlockAchievement((eAchievement)((int)eAchievement.MISSION1_COMPLETED + m_PlayerData.GetMissionNo()));
 			}//if (m_PlayerData.m_GameCenter != null)
 			
 			//Achievements calculations
@@ -3126,7 +3126,7 @@ public class InGameMenuController : MonoBehaviour
 			
 			for(int i = 0;i < 1;i++)
 			{
-				FantasyData fData = m_PlayerData.m_FantasyData[(int)m_PlayerData.GetFantasyNo()];
+				FantasyData fData = m_PlayerData.m_FantasyData[m_PlayerData.GetFantasyNo()];
 				
 				for(int j = 0;j < 12;j++)
 				{

@@ -88,11 +88,11 @@ public class MedalController : MonoBehaviour{
 				tgo_OpenMedal.transform.parent = tempMedalPlacehodler.transform.parent;				
 				
 				MeshFilter opMf = tgo_OpenMedal.AddComponent(typeof(MeshFilter)) as MeshFilter ;
-				MeshFilter closemf =GameObject.Find("md_"+(i+1)).GetComponent<MeshFilter>() as MeshFilter;
+				MeshFilter closemf =GameObject.Find("md_"+(i+1)).GetComponent<MeshFilter>();
 				opMf.mesh = closemf.mesh;
 				
 				MeshRenderer opMr = tgo_OpenMedal.AddComponent(typeof(MeshRenderer)) as MeshRenderer;
-				MeshRenderer closemr= GameObject.Find("md_"+(i+1)).GetComponent<MeshRenderer>() as MeshRenderer;
+				MeshRenderer closemr= GameObject.Find("md_"+(i+1)).GetComponent<MeshRenderer>();
 				opMr.material = closemr.material;
 				
 				if(Utility.initial_config.AntiAliasingEnabled){
@@ -118,11 +118,11 @@ public class MedalController : MonoBehaviour{
 				goMedal.transform.parent = child.parent;
 				goMedal.layer = child.gameObject.layer;
 				MeshFilter mf = goMedal.AddComponent(typeof(MeshFilter)) as MeshFilter ;
-				MeshFilter childmf = ((MeshFilter)child.GetComponent<MeshFilter>()) as MeshFilter;
+				MeshFilter childmf = child.GetComponent<MeshFilter>();
 				mf.mesh = childmf.mesh;
 				
 				MeshRenderer mr = goMedal.AddComponent(typeof(MeshRenderer)) as MeshRenderer;
-				MeshRenderer childmr =((MeshRenderer) child.GetComponent<MeshRenderer>()) as MeshRenderer;
+				MeshRenderer childmr =child.GetComponent<MeshRenderer>();
 				mr.material = childmr.material;	
 				
 				

@@ -342,7 +342,7 @@ public partial class MenuController : MonoBehaviour {
 			int recommendedViewPos = 0;
 			for(int i=1;i<19;i++){
 				string tempstr  = ""+((eWeaponsMenuSequence)(i-1));
-				tempWeaponData = obj_weapon.m_Weapons[(int)m_WeaponsMenuSequence[i-1]];
+				tempWeaponData = obj_weapon.m_Weapons[m_WeaponsMenuSequence[i-1]];
 				if(weaponName.Equals(tempstr)){
 					break;
 				}
@@ -358,7 +358,7 @@ public partial class MenuController : MonoBehaviour {
 			int recommendedViewPos = 0;
 			for(int i=1;i<19;i++){
 				string tempstr  = ""+((eWeaponsMenuSequence)(i-1));
-				tempWeaponData = obj_weapon.m_Weapons[(int)m_WeaponsMenuSequence[i-1]];
+				tempWeaponData = obj_weapon.m_Weapons[m_WeaponsMenuSequence[i-1]];
 				if(weaponName.Equals(tempstr)){
 					break;
 				}

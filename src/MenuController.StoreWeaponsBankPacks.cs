@@ -486,7 +486,7 @@ public partial class MenuController : MonoBehaviour
                     WeaponOwnedCnt++;
                 }
             }
-            if ((int)WeaponOwnedCnt == 19)
+            if (WeaponOwnedCnt == 19)
             {
                 obj_playerData.m_GameCenter.UnlockAchievement(eAchievement.ARMED_TO_THE_TEETH);
             }

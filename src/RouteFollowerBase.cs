@@ -68,7 +68,7 @@ public class RouteFollowerBase : Route
 			return;
 		}
 		
-		m_nodeRefer.m_current = (GameObject)m_listOfNodes [index];
+		m_nodeRefer.m_current = m_listOfNodes [index];
 		if (!m_nodeRefer.m_current) {
 			SetState(eFollowerState.FS_NONE, true);
 			return;

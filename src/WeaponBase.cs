@@ -172,7 +172,7 @@ public class WeaponBase : MonoBehaviour {
 	public virtual void Start() {
 			m_transform			= transform;
 			m_crossHair			= GameObject.Find("Crosshair").GetComponent<CrossHairController>();
-			wManager			= (WeaponManager)m_transform.parent.GetComponent<WeaponManager>();
+			wManager			= m_transform.parent.GetComponent<WeaponManager>();
 
 		GameObject startup		= GameObject.Find("Startup"); // Startup object
 		m_isCarLevel			= startup.GetComponent<Startup>().m_IsCarLevel;

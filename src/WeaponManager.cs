@@ -337,7 +337,7 @@ public class WeaponManager: MonoBehaviour
 		m_weaponModels[id].transform.position = m_weaponPivots[id].transform.position;
 		m_weaponModels[id].transform.rotation = m_weaponPivots[id].transform.rotation;
 	
-		WeaponBase weaponBase = weaponsInGame[id].GetComponent<WeaponBase> () as WeaponBase;
+		WeaponBase weaponBase = weaponsInGame[id].GetComponent<WeaponBase> ();
 		
 		weaponBase.m_shell = weaponPrefab.m_shell;		
 		weaponBase.m_cartridge = weaponPrefab.m_cartridge;		
@@ -379,7 +379,7 @@ public class WeaponManager: MonoBehaviour
 		PlayerData playerData = PlayerData.Instance;
 		int a = (int)playerData.GetPrimaryWeapon();
 		int b = (int)playerData.GetSecondaryWeapon();
-		weaponToSelect = (int)playerData.GetActiveWeapon();
+		weaponToSelect = playerData.GetActiveWeapon();
 		lastWeaponToSelect = weaponToSelect;
 		
 		Globals.DEBUG_LOG (playerData.GetPrimaryWeapon() + "(" + a + ")" + " & " + playerData.GetSecondaryWeapon() + "(" + b + ")");//GetPrimaryWeapon
@@ -411,8 +411,8 @@ public class WeaponManager: MonoBehaviour
 		
 	    foreach(GameObject m_model in weaponsInUse)
 		{			
-			WeaponBase weaponBase = m_model.GetComponent<WeaponBase> () as WeaponBase;
-			WeaponData weaponData = Weapon.Instance.m_Weapons[((WeaponIndex)weaponBase.GetComponent<WeaponIndex>()).setWeapon];
+			WeaponBase weaponBase = m_model.GetComponent<WeaponBase> ();
+			WeaponData weaponData = Weapon.Instance.m_Weapons[weaponBase.GetComponent<WeaponIndex>().setWeapon];
 			
 			int bulletsLeft  		= 0;
 			int totalbulletsLeft   	= weaponData.GetTotalBulletsAvailable() ;
@@ -477,8 +477,8 @@ public class WeaponManager: MonoBehaviour
 	{
 	    foreach(GameObject m_model in weaponsInUse)
 		{			
-			WeaponBase weaponBase = m_model.GetComponent<WeaponBase> () as WeaponBase;
-			WeaponData weaponData = Weapon.Instance.m_Weapons[((WeaponIndex)weaponBase.GetComponent<WeaponIndex>()).setWeapon];
+			WeaponBase weaponBase = m_model.GetComponent<WeaponBase> ();
+			WeaponData weaponData = Weapon.Instance.m_Weapons[weaponBase.GetComponent<WeaponIndex>().setWeapon];
 			
 			weaponData.SetTotalBulletsAvailable(weaponBase.GetBulletsLeft()+weaponBase.GetTotalBulletsLeft());
 

@@ -66,7 +66,7 @@ public class WeaponSMAW : WeaponBase
 		Vector3 projectileDirection = endPoint - launchPosition.transform.position;
 
 		Globals.DEBUG_LOG("fireProjectile : " + bulletsLeft + "/" + totalBullets );
-		GameObject projectilePrefab = (GameObject)m_ammo;
+		GameObject projectilePrefab = m_ammo;
 		GameObject newProjectile = (Instantiate(projectilePrefab, launchPosition.transform.position ,launchPosition.transform.rotation) as GameObject);
 
 		newProjectile.rigidbody.velocity						= projectileDirection.normalized * projectileSpeed;

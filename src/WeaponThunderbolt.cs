@@ -76,7 +76,7 @@ public class WeaponThunderbolt : WeaponBase {
 			
 			Vector3 lightningBoltVector = endPoints - m_tracerStart.transform.position;
 
-			GameObject lightningBoltPrefab = (GameObject)m_ammo;
+			GameObject lightningBoltPrefab = m_ammo;
 			fireLightning();
 		}
 		else
