@@ -3128,15 +3128,15 @@ public class InGameMenuController : MonoBehaviour
 			{
 				FantasyData fData = m_PlayerData.m_FantasyData[m_PlayerData.GetFantasyNo()];
 				
-				for(int j = 0;j < 12;j++)
+				for(int j = 0;j < (int)eMissions.TOTAL_MISSIONS;j++)
 				{
-					if((int)fData.m_MissionData[j].GetGradeEarned() >= 2)
+					if((int)fData.m_MissionData[j].GetGradeEarned() >= (int)eGrades.GRADE_B)
 						++tempachievement1;
 
-					if((int)fData.m_MissionData[j].GetGradeEarned() >= 3)
+					if((int)fData.m_MissionData[j].GetGradeEarned() >= (int)eGrades.GRADE_A)
 						++tempachievement2;
 
-					if((int)fData.m_MissionData[j].GetGradeEarned() >= 4)
+					if((int)fData.m_MissionData[j].GetGradeEarned() >= (int)eGrades.GRADE_A_PLUS)
 						++tempachievement3;
 
 					tempachievement4 += fData.m_MissionData[j].GetItemCollectedCount(eItemsTypes.AMMO);
@@ -3145,17 +3145,17 @@ public class InGameMenuController : MonoBehaviour
 				}
 			}
 			
-			if(tempachievement1 == 12 && m_PlayerData.m_GameCenter != null)
+			if(tempachievement1 == (int)eMissions.TOTAL_MISSIONS && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.ALL_LEVEL_B);
 			}
 			
-			if(tempachievement2 == 12 && m_PlayerData.m_GameCenter != null)
+			if(tempachievement2 == (int)eMissions.TOTAL_MISSIONS && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.ALL_LEVEL_A);
 			}
 			
-			if(tempachievement3 == 12 && m_PlayerData.m_GameCenter != null)
+			if(tempachievement3 == (int)eMissions.TOTAL_MISSIONS && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.ALL_LEVEL_A_PLUS);
 			}

@@ -230,12 +230,12 @@ public class MedalController : MonoBehaviour{
 	}
 	
 	int GetStarNumbers(int val){
-		if(val >= (int)Globals.ONE_STAR_SCORE){
-			if(val <  (int)Globals.TWO_STAR_SCORE){
+		if(val >= (int)Globals.MAX_MEDAL_SCORE.ONE_STAR_SCORE){
+			if(val <  (int)Globals.MAX_MEDAL_SCORE.TWO_STAR_SCORE){
 				return 1;
 				
 			}
-			else if(val <  (int)Globals.SREE_STAR_SCORE){
+			else if(val <  (int)Globals.MAX_MEDAL_SCORE.THREE_STAR_SCORE){
 				return 2;				
 			}
 		    else{

@@ -340,7 +340,7 @@ public partial class MenuController : MonoBehaviour {
 			sortByStoreWeapons(0,string.Empty);
 			string weaponName = ""+recommed;
 			int recommendedViewPos = 0;
-			for(int i=1;i<19;i++){
+			for(int i=1;i<(int)eWeapons.COUNT;i++){
 				string tempstr  = ""+((eWeaponsMenuSequence)(i-1));
 				tempWeaponData = obj_weapon.m_Weapons[m_WeaponsMenuSequence[i-1]];
 				if(weaponName.Equals(tempstr)){
@@ -356,7 +356,7 @@ public partial class MenuController : MonoBehaviour {
 			sortByStoreWeapons(1,string.Empty);
 			string weaponName = ""+recommed;
 			int recommendedViewPos = 0;
-			for(int i=1;i<19;i++){
+			for(int i=1;i<(int)eWeapons.COUNT;i++){
 				string tempstr  = ""+((eWeaponsMenuSequence)(i-1));
 				tempWeaponData = obj_weapon.m_Weapons[m_WeaponsMenuSequence[i-1]];
 				if(weaponName.Equals(tempstr)){

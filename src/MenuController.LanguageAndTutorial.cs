@@ -697,7 +697,7 @@ public partial class MenuController : MonoBehaviour
         if (scrollToequipPostion)
         {
             int iCntPrimary_equip = 0;
-            for (int i = 0; i < 19; i++)
+            for (int i = 0; i < (int)eWeapons.COUNT; i++)
             {
                 if ((obj_weapon.m_Weapons[m_WeaponsMenuSequence[i]]).GetWeaponCategory() == eWeaponCategory.PRIMARY)
                 {
@@ -716,7 +716,7 @@ public partial class MenuController : MonoBehaviour
         if (scrollToequipPostionForSec)
         {
             int iCntSecondary = 0;
-            for (int i = 0; i < 19; i++)
+            for (int i = 0; i < (int)eWeapons.COUNT; i++)
             {
                 if ((obj_weapon.m_Weapons[m_WeaponsMenuSequence[i]]).GetWeaponCategory() == eWeaponCategory.SECONDARY)
                 {

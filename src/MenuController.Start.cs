@@ -469,7 +469,7 @@ public partial class MenuController : MonoBehaviour
 					
 					Globals.DEBUG_LOG("MenuController : Start() : Globals.gLevelsUnlocked :" + Globals.gLevelsUnlocked);
 				
-				for(int i=0;i<19;i++)
+				for(int i=0;i<(int)eWeapons.COUNT;i++)
 					{
 						if(obj_weapon.m_Weapons[i].GetMissionUnlockNo()<=Globals.gLevelsUnlocked)
 						obj_weapon.m_Weapons[i].SetMissionUnlockNo(-1);

@@ -19,7 +19,7 @@ public partial class MenuController : MonoBehaviour
         {
             if (weaponCost == null)
             {
-                weaponCost = new Transform[19];
+                weaponCost = new Transform[(int)eWeapons.COUNT];
             }
         }
 
@@ -30,7 +30,7 @@ public partial class MenuController : MonoBehaviour
                 case 0: //PRIMARY
                     {
                         int count = 0;
-                        for (int i = 0; i < 19; i++)
+                        for (int i = 0; i < (int)eWeapons.COUNT; i++)
                         {
                             WeaponData weapon = obj_weapon.m_Weapons[m_WeaponsMenuSequence[i]];
                             if (weapon.GetWeaponCategory() == eWeaponCategory.PRIMARY)
@@ -57,7 +57,7 @@ public partial class MenuController : MonoBehaviour
                 case 1: //SECONDARY
                     {
                         int count = 0;
-                        for (int i = 0; i < 19; i++)
+                        for (int i = 0; i < (int)eWeapons.COUNT; i++)
                         {
                             WeaponData weapon = obj_weapon.m_Weapons[m_WeaponsMenuSequence[i]];
                             if (weapon.GetWeaponCategory() == eWeaponCategory.SECONDARY)
@@ -84,7 +84,7 @@ public partial class MenuController : MonoBehaviour
                 default: //ALL
                     {
                         int count = 0;
-                        for (int i = 0; i < 19; i++)
+                        for (int i = 0; i < (int)eWeapons.COUNT; i++)
                         {
                             WeaponData weapon = obj_weapon.m_Weapons[i];
                             CreateContiner(count, scrollListWeapons, weapon, false);
@@ -119,7 +119,7 @@ public partial class MenuController : MonoBehaviour
                 case 2://consumables
                     {
                         int count = 0;
-                        for (int i = 0; i < 11; i++)
+                        for (int i = 0; i < (int)eItemsIndex.MAX_ITEM_COUNT; i++)
                         {
                             ItemsData item = obj_items.m_ItemsData[i];
                             if (item.GetItemType() == eItemsTypes.AMMO)
@@ -134,7 +134,7 @@ public partial class MenuController : MonoBehaviour
                 case 1://Health
                     {
                         int count = 0;
-                        for (int i = 0; i < 11; i++)
+                        for (int i = 0; i < (int)eItemsIndex.MAX_ITEM_COUNT; i++)
                         {
                             ItemsData item = obj_items.m_ItemsData[i];
                             if (item.GetItemType() == eItemsTypes.ARMOR)
@@ -150,7 +150,7 @@ public partial class MenuController : MonoBehaviour
                 case 0://kits
                     {
                         int count = 0;
-                        for (int i = 0; i < 11; i++)
+                        for (int i = 0; i < (int)eItemsIndex.MAX_ITEM_COUNT; i++)
                         {
                             ItemsData item = obj_items.m_ItemsData[i];
                             if (item.GetItemType() == eItemsTypes.MEDKIT)
@@ -166,7 +166,7 @@ public partial class MenuController : MonoBehaviour
                 case 3://boosters
                     {
                         int count = 0;
-                        for (int i = 0; i < 11; i++)
+                        for (int i = 0; i < (int)eItemsIndex.MAX_ITEM_COUNT; i++)
                         {
                             ItemsData item = obj_items.m_ItemsData[i];
                             if (item.GetItemType() == eItemsTypes.ATTACK_BOOSTER)
@@ -182,7 +182,7 @@ public partial class MenuController : MonoBehaviour
                 default://all
                     {
                         int count = 0;
-                        for (int i = 0; i < 11; i++)
+                        for (int i = 0; i < (int)eItemsIndex.MAX_ITEM_COUNT; i++)
                         {
                             ItemsData item = obj_items.m_ItemsData[i];
                             CreateContiner(count, scrollListItems, item, false);
@@ -479,14 +479,14 @@ public partial class MenuController : MonoBehaviour
 
             //--To check if all guns are Owned..hence to unlock achiviedment
             int WeaponOwnedCnt = 0;
-            for (int count = 0; count < 19; count++)
+            for (int count = 0; count < (int)eWeapons.COUNT; count++)
             {
                 if (obj_weapon.m_Weapons[count].GetWeaponStatus() == eStatus.OWNED || obj_weapon.m_Weapons[count].GetWeaponStatus() == eStatus.EQUIPPED)
                 {
                     WeaponOwnedCnt++;
                 }
             }
-            if (WeaponOwnedCnt == 19)
+            if (WeaponOwnedCnt == (int)eWeapons.COUNT)
             {
                 obj_playerData.m_GameCenter.UnlockAchievement(eAchievement.ARMED_TO_THE_TEETH);
             }

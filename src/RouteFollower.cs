@@ -218,8 +218,8 @@ public class RouteFollower : MonoBehaviour
             Globals.DEBUG_LOG("LOADING ROUTE FROM SAVED GAME!!!" + m_PlayerData.GetFantasyNo()+ "  "+ m_PlayerData.GetMissionNo() );
             m_routeRefer.m_current = GameObject.Find(m_PlayerData.GetLastCheckPoint());
 			
-			for( int i=0; i<3; i++ ) {
-				for( int j=0; j<12; j++ ) {
+			for( int i=0; i<(int)eFantasy.MAX_FANTASY; i++ ) {
+				for( int j=0; j<(int)eMissions.TOTAL_MISSIONS; j++ ) {
 						m_PlayerData.m_FantasyData[i].m_MissionData[j].SetMissionElapsedTime(PlayerPrefs.GetFloat("MissionElapsedTime" + i + "_" + j));
 						Globals.DEBUG_LOG("nElapsedTime" + i + "_" + j + "  " + PlayerPrefs.GetFloat("MissionElapsedTime" + i+ "_" + j));
 				}

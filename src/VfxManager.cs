@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 public class VfxManager : MonoBehaviour {
 
-	public 	List<GameObject>[]	m_vfxFree = new List<GameObject>[11];
-	public 	List<GameObject>[] 	m_vfxUsed = new List<GameObject>[11];
+	public 	List<GameObject>[]	m_vfxFree = new List<GameObject>[(int)eVfxType.VFX_TYPE_COUNT];
+	public 	List<GameObject>[] 	m_vfxUsed = new List<GameObject>[(int)eVfxType.VFX_TYPE_COUNT];
 	public 	List<GameObject>	m_vfxPrefabs;
 	
 	
@@ -20,7 +20,7 @@ public class VfxManager : MonoBehaviour {
 		{
 		GameObject myGameObject = this.gameObject;
 		
-		for ( int i = 0; i < 11; i++)
+		for ( int i = 0; i < (int)eVfxType.VFX_TYPE_COUNT; i++)
 			{
 			m_vfxFree[i] = new List<GameObject>();
 			m_vfxUsed[i] = new List<GameObject>();
