@@ -3117,12 +3117,12 @@ public class InGameMenuController : MonoBehaviour
 			}//if (m_PlayerData.m_GameCenter != null)
 			
 			//Achievements calculations
-			int tempachievement1 = 0; 
-			int tempachievement2 = 0;
-			int tempachievement3 = 0;
-			int tempachievement4 = 0;
-			int tempachievement5 = 0;
-			float tempachievement6 = 0;
+			int missionsGradedBOrBetter = 0; 
+			int missionsGradedAOrBetter = 0;
+			int missionsGradedAPlus = 0;
+			int ammoCollected = 0;
+			int coinBagsCollected = 0;
+			float accuracySum = 0;
 			
 			for(int i = 0;i < 1;i++)
 			{
@@ -3131,46 +3131,46 @@ public class InGameMenuController : MonoBehaviour
 				for(int j = 0;j < (int)eMissions.TOTAL_MISSIONS;j++)
 				{
 					if((int)fData.m_MissionData[j].GetGradeEarned() >= (int)eGrades.GRADE_B)
-						++tempachievement1;
+						++missionsGradedBOrBetter;
 
 					if((int)fData.m_MissionData[j].GetGradeEarned() >= (int)eGrades.GRADE_A)
-						++tempachievement2;
+						++missionsGradedAOrBetter;
 
 					if((int)fData.m_MissionData[j].GetGradeEarned() >= (int)eGrades.GRADE_A_PLUS)
-						++tempachievement3;
+						++missionsGradedAPlus;
 
-					tempachievement4 += fData.m_MissionData[j].GetItemCollectedCount(eItemsTypes.AMMO);
-					tempachievement5 += fData.m_MissionData[j].GetItemCollectedCount(eItemsTypes.COIN_BAG);
-					tempachievement6 +=fData.m_MissionData[j].GetMissionAccuracy();	
+					ammoCollected += fData.m_MissionData[j].GetItemCollectedCount(eItemsTypes.AMMO);
+					coinBagsCollected += fData.m_MissionData[j].GetItemCollectedCount(eItemsTypes.COIN_BAG);
+					accuracySum +=fData.m_MissionData[j].GetMissionAccuracy();	
 				}
 			}
 			
-			if(tempachievement1 == (int)eMissions.TOTAL_MISSIONS && m_PlayerData.m_GameCenter != null)
+			if(missionsGradedBOrBetter == (int)eMissions.TOTAL_MISSIONS && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.ALL_LEVEL_B);
 			}
 			
-			if(tempachievement2 == (int)eMissions.TOTAL_MISSIONS && m_PlayerData.m_GameCenter != null)
+			if(missionsGradedAOrBetter == (int)eMissions.TOTAL_MISSIONS && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.ALL_LEVEL_A);
 			}
 			
-			if(tempachievement3 == (int)eMissions.TOTAL_MISSIONS && m_PlayerData.m_GameCenter != null)
+			if(missionsGradedAPlus == (int)eMissions.TOTAL_MISSIONS && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.ALL_LEVEL_A_PLUS);
 			}
 			
-			if(tempachievement4 >= 100 && m_PlayerData.m_GameCenter != null)
+			if(ammoCollected >= 100 && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.PACK_RAT);
 			}
 			
-			if(tempachievement5 >= 100 && m_PlayerData.m_GameCenter != null)
+			if(coinBagsCollected >= 100 && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.TOTAL_COINS_PICKUP_BONUS);
 			}
 			
-			if(tempachievement6/12 >= 95 && m_PlayerData.m_GameCenter != null)
+			if(accuracySum/(int)eMissions.TOTAL_MISSIONS >= 95 && m_PlayerData.m_GameCenter != null)
 			{
 				m_PlayerData.m_GameCenter.UnlockAchievement(eAchievement.DEAD_EYE);
 			}
