@@ -54,8 +54,7 @@ public class CarEnemyAI1: MonoBehaviour
     void Start()
     {
         //----------------------------------------------------
-        GameObject Target = GameObject.Find("Player");
-        m_Target = Target;
+        m_Target = GameObject.Find("Player");
 
         //----------------------------------------------------
         foreach(Transform child in transform)

@@ -31,8 +31,7 @@ public class CarEnemyCollider: MonoBehaviour
     void Start()
     {
         //----------------------------------------------------
-        GameObject Target = GameObject.Find("Player");
-        m_Target = Target;
+        m_Target = GameObject.Find("Player");
     }
 
     //----------------------------------------------------------------------------------------------

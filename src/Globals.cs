@@ -32,7 +32,7 @@ public static class Globals
 	
 	// number of story missions unlocked, saved as "TR_LVL_UNLOCK"
 	public static int gLevelsUnlocked = 1;
-	public const int gTotalLevels = 12;
+	public const int gTotalLevels = (int)eMissions.TOTAL_MISSIONS;
 	// the story mission shown in the level selection
 	public static int gCurrentLevelNo = 0;
 	public static GameMode eGameMode = GameMode.NORMAL_MODE;
@@ -112,7 +112,7 @@ public static class Globals
 		return waves;
 	}
 	
-	// the medals' star levels of the levels of a legacy medal screen (MedalController)
+	// the star levels of the levels' medals (MedalController)
 	public static MAX_MEDAL_SCORE[] ground_mission_time = { MAX_MEDAL_SCORE.ONE_STAR_SCORE, MAX_MEDAL_SCORE.ONE_STAR_SCORE, MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE };
 	public static MAX_MEDAL_SCORE[] max_mission_time = { MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.TWO_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE, MAX_MEDAL_SCORE.THREE_STAR_SCORE };
 	public static int gCurrentFantasyLevelNumber = 1;

@@ -3182,8 +3182,7 @@ public class InGameMenuController : MonoBehaviour
 		}
 		else
 		{
-			string tempStr = "!!!!!!!!!!!!!!!!!!!!!!!!!!!MISSTONbIsMissionCompiled " + Globals.bIsMissionCompiled;			
-			Globals.DEBUG_LOG(tempStr);
+			Globals.DEBUG_LOG("!!!!!!!!!!!!!!!!!!!!!!!!!!!MISSTONbIsMissionCompiled " + Globals.bIsMissionCompiled);
 
 			if (Globals.eGameMode == GameMode.ARCADE_MODE)
 			{

@@ -66,8 +66,7 @@ public class WeaponSMAW : WeaponBase
 		Vector3 projectileDirection = endPoint - launchPosition.transform.position;
 
 		Globals.DEBUG_LOG("fireProjectile : " + bulletsLeft + "/" + totalBullets );
-		GameObject projectilePrefab = m_ammo;
-		GameObject newProjectile = (Instantiate(projectilePrefab, launchPosition.transform.position ,launchPosition.transform.rotation) as GameObject);
+		GameObject newProjectile = (Instantiate(m_ammo, launchPosition.transform.position ,launchPosition.transform.rotation) as GameObject);
 
 		newProjectile.rigidbody.velocity						= projectileDirection.normalized * projectileSpeed;
 		newProjectile.transform.LookAt(endPoint);

@@ -76,7 +76,6 @@ public class WeaponThunderbolt : WeaponBase {
 			
 			Vector3 lightningBoltVector = endPoints - m_tracerStart.transform.position;
 
-			GameObject lightningBoltPrefab = m_ammo;
 			fireLightning();
 		}
 		else
