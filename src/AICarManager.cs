@@ -210,7 +210,7 @@ public class AICarManager : MonoBehaviour
     {
         if (!m_levelComplete)
         {
-            Globals.bIsMissionCompiled = true;
+            Globals.bIsMissionCompleted = true;
             m_levelComplete = true;            
 
             if(m_PlayerData.GetMissionNo() == 10)

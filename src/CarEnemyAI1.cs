@@ -243,7 +243,7 @@ public class CarEnemyAI1: MonoBehaviour
         {
             distToTravel = (hit.point - GetTracerStartPos()).magnitude;
             
-            if (hit.transform.gameObject.layer == EnemyGlobal.gPlayerMask)
+            if (hit.transform.gameObject.layer == EnemyGlobal.gPlayerLayer)
             {
                 EnemyGlobal.gPlayerDamage.OnHurt(m_DamagePerBullet, transform.position, "none", eDamageType.DT_BULLET, hit.point);
             }

@@ -38,7 +38,7 @@ public class EnemyGlobal : MonoBehaviour
 	
 	public static GameObject gPlayer;
 	public static CharDamage gPlayerDamage;
-	public static int gPlayerMask = 8;
+	public static int gPlayerLayer = 8;
 	public static RouteFollower gPlayerFollower;
 	public static PlayerRigidMover gRigidMover;
 	public static WeaponManager gWeaponManager;

@@ -47,7 +47,7 @@ public static class Globals
 	
 	// the mission being played
 	public static bool gTutorialMode = false;
-	public static bool bIsMissionCompiled = false;
+	public static bool bIsMissionCompleted = false;
 	// seconds before the late set-up of the game's objects, after the level's init messages
 	public const float gInvokeTime = 0.5f;
 	
@@ -76,7 +76,7 @@ public static class Globals
 		public Vector2 m_gapPerBurst = EnemyGlobal.gGapPerBurst;
 		public Vector2 m_bulletTimeGap = EnemyGlobal.gBulletTimeGap;
 	}
-	public static EnemyCoverConfig[] enemyKillBonus = NewEnemyCoverConfigs();
+	public static EnemyCoverConfig[] enemyCoverConfigs = NewEnemyCoverConfigs();
 	
 	// the time attack's waves: the enemy types of each and how long it lasts; the last five repeat
 	public class EnemyWave

@@ -699,7 +699,7 @@ public class InGameMenuController : MonoBehaviour
 				}
 				
 				//Play beathing sound ...
-				if(currentIGS != "MissionOver" && Globals.bIsMissionCompiled != true)
+				if(currentIGS != "MissionOver" && Globals.bIsMissionCompleted != true)
 					EnemyGlobal.gGameSoundManager.PlaySoundAtPoint(eGameSound.Breathing,EnemyGlobal.gPlayer.transform.position,false);
 			}
 			else
@@ -879,7 +879,7 @@ public class InGameMenuController : MonoBehaviour
 			
 			if(state.gameState == eGameState.GS_INGAME && Globals.arcadeModeTimeRemaining <= 0)
 			{
-				Globals.bIsMissionCompiled = false;
+				Globals.bIsMissionCompleted = false;
 				
 				hEZGUIVFXDoubleDamage.gameObject.renderer.enabled = false;
 				hEZGUIVFXHeadShot.gameObject.renderer.enabled = false;
@@ -3014,13 +3014,11 @@ public class InGameMenuController : MonoBehaviour
 	{
 		m_bGoldBarWonWithThisAttempt = false;
 		EnemyGlobal.gGameSoundManager.Stop(eGameSound.Breathing);
-		if(Globals.bIsMissionCompiled == true)
+		if(Globals.bIsMissionCompleted == true)
 		{
 			EnemyGlobal.gGameSoundManager.PlaySound(eGameSound.LevelComplete,false);
 			
-			string tempStr = "!!!!!!!!!!!!!!!!!!!!!!!!!!!MISSTONbIsMissionCompiled " + Globals.bIsMissionCompiled;
-			
-			Globals.DEBUG_LOG(tempStr);
+			Globals.DEBUG_LOG("!!!!!!!!!!!!!!!!!!!!!!!!!!!MISSION bIsMissionCompleted " + Globals.bIsMissionCompleted);
 			Timer.PauseTimer();
 			
 			m_CurrentMission.IncrementTimeSpentInLvlByValue((int)Timer.m_PlayTime);
@@ -3182,7 +3180,7 @@ public class InGameMenuController : MonoBehaviour
 		}
 		else
 		{
-			Globals.DEBUG_LOG("!!!!!!!!!!!!!!!!!!!!!!!!!!!MISSTONbIsMissionCompiled " + Globals.bIsMissionCompiled);
+			Globals.DEBUG_LOG("!!!!!!!!!!!!!!!!!!!!!!!!!!!MISSION bIsMissionCompleted " + Globals.bIsMissionCompleted);
 
 			if (Globals.eGameMode == GameMode.ARCADE_MODE)
 			{

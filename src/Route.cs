@@ -160,12 +160,12 @@ public class Route : MonoBehaviour
 		var changes = enemy.transform.GetComponentsInChildren<RouteCover>();
 		for(int i=0;i<changes.Length;i++)
 		{
-			changes[i].m_coverTime = Globals.enemyKillBonus[(int)enemy.m_type].m_coverTime;
-			changes[i].m_coverOutTime = Globals.enemyKillBonus[(int)enemy.m_type].m_coverOutTime;
-			changes[i].m_bulletsPerBurst = Globals.enemyKillBonus[(int)enemy.m_type].m_bulletsPerBurst;
-			changes[i].m_numberOfBursts = Globals.enemyKillBonus[(int)enemy.m_type].m_numberOfBursts;
-			changes[i].m_gapPerBurst = Globals.enemyKillBonus[(int)enemy.m_type].m_gapPerBurst;
-			changes[i].m_bulletTimeGap = Globals.enemyKillBonus[(int)enemy.m_type].m_bulletTimeGap;
+			changes[i].m_coverTime = Globals.enemyCoverConfigs[(int)enemy.m_type].m_coverTime;
+			changes[i].m_coverOutTime = Globals.enemyCoverConfigs[(int)enemy.m_type].m_coverOutTime;
+			changes[i].m_bulletsPerBurst = Globals.enemyCoverConfigs[(int)enemy.m_type].m_bulletsPerBurst;
+			changes[i].m_numberOfBursts = Globals.enemyCoverConfigs[(int)enemy.m_type].m_numberOfBursts;
+			changes[i].m_gapPerBurst = Globals.enemyCoverConfigs[(int)enemy.m_type].m_gapPerBurst;
+			changes[i].m_bulletTimeGap = Globals.enemyCoverConfigs[(int)enemy.m_type].m_bulletTimeGap;
 		}
 	}
 }

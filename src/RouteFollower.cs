@@ -243,7 +243,7 @@ public class RouteFollower : MonoBehaviour
 		Timer.ResetTimer();
 		Globals.arcadeModeTimeRemaining = Globals.ARCADE_MODE_INITIAL_TIME;
 		Globals.TOTAL_BONUS_TIME = 0;
-		Globals.bIsMissionCompiled = false;
+		Globals.bIsMissionCompleted = false;
 		Globals.totalHeadShotCoins = 0;
 		Globals.totalBodyShotCoins = 0;
 		
@@ -529,7 +529,7 @@ public class RouteFollower : MonoBehaviour
 			m_levelComplete = true;
 			
 			//ON COMPLETING A MISSION - THE ORDER SHOULD NOT CHANGE
-			Globals.bIsMissionCompiled = true;
+			Globals.bIsMissionCompleted = true;
 			
 			if( m_PlayerData.GetMissionNo() == 10 ) {
 				GameObject.Instantiate( Utility.LoadResource("ScreenFadeInLast",LoadAssetBundles.abResources) );

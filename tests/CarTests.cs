@@ -92,7 +92,7 @@ public class CarTests : LevelTest
 			Shoot(last, "Spine");
 		}
 		EngineLoop.RunSeconds(4.1f);
-		Assert.True(Globals.bIsMissionCompiled);
+		Assert.True(Globals.bIsMissionCompleted);
 		Assert.NotNull(GameObject.Find("ScreenFadeIn(Clone)"));
 		Assert.Empty(EngineLoop.Errors);
 	}

@@ -45,7 +45,7 @@ public class LevelTests : LevelTest
 
 		GameObject.Find("RouteNode002").transform.Find("RouteCover").GetComponent<RouteCover>().m_forceMoveAfter = 0.5f;
 		RunUntil(() => Follower.GetCurrentState() == ePlayerStates.PCS_NONE, 1f);
-		RunUntil(() => Globals.bIsMissionCompiled, 5f);
+		RunUntil(() => Globals.bIsMissionCompleted, 5f);
 		Assert.Equal(12f, Follower.transform.position.z, 1);
 		Assert.NotNull(GameObject.Find("ScreenFadeIn(Clone)"));
 		Assert.Empty(EngineLoop.Errors);
